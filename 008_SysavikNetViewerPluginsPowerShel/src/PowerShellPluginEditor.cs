@@ -1,0 +1,87 @@
+using System;
+using System.Windows.Forms;
+using Sysavik.NetViewer.Plugins.API;
+
+namespace Sysavik.NetViewer.Plugins.PowerShell
+{
+    public partial class PowerShellPluginEditor : UserControl, IPluginEditor
+    {
+        public PowerShellPluginEditor()
+        {
+            InitializeComponent();
+        }
+
+        public void Init(ScannerOptions options)
+        {
+            var pps = (PowerShellOptions)options;
+            edScript.Text = pps.Script;
+			cbUseSSL.Checked = pps.UseSSL;
+
+			// Item order must match PowerShellAuth, because the index is cast to and from that
+			// enum here and in Apply.
+			edAuthentication.Items.Add("None (Local)");
+			edAuthentication.Items.Add("Basic");
+			edAuthentication.Items.Add("Credssp");
+			edAuthentication.Items.Add("Digest");
+			edAuthentication.Items.Add("Kerberos");
+			edAuthentication.Items.Add("Negotiate");
+			edAuthentication.Items.Add("NegotiateWithImplicitCredential");
+			edAuthentication.SelectedIndex = (int)pps.Authentication;
+
+            // An empty Property means "Value from output" (index 0). Any other value selects
+            // "Property value".
+            if (!string.IsNullOrEmpty(pps.Property))
+            {
+                edMeasure.SelectedIndex = 1;
+                edProperty.Text = pps.Property;
+            }
+            else
+            {
+                edMeasure.SelectedIndex = 0;
+                edProperty.Text = "";
+            }
+
+            UpdateState();
+        }
+
+        public void Apply(ScannerOptions options)
+        {
+            var pss = (PowerShellOptions)options;
+            pss.Script = edScript.Text;
+			pss.UseSSL = cbUseSSL.Checked;
+			pss.Authentication = (PowerShellAuth)edAuthentication.SelectedIndex;
+
+            if (edMeasure.SelectedIndex != 0)
+            {
+                // Trimmed so surrounding spaces do not become part of the name looked up on each
+                // result.
+                pss.Property = edProperty.Text.Trim();
+            }
+            else
+            {
+                pss.Property = "";
+            }
+        }
+
+        private void edAuthentication_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            UpdateState();
+        }
+
+        private void edMeasure_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            UpdateState();
+        }
+
+        /// <summary>
+        /// SSL only affects remote connections, so it is disabled for "None (Local)". The property
+        /// box is enabled only in property mode.
+        /// </summary>
+        private void UpdateState()
+        {
+			cbUseSSL.Enabled = edAuthentication.SelectedIndex != 0;
+            edProperty.Enabled = edMeasure.SelectedIndex != 0;
+            lbProperty.Enabled = edMeasure.SelectedIndex != 0;
+        }
+    }
+}
