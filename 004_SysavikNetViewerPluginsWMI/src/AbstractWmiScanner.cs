@@ -14,7 +14,7 @@ namespace Sysavik.NetViewer.Plugins.WMI
 {
 public enum WmiOperation
 {
-    Minimum, Maximum, Summary, Average
+    Minimum, Maximum, Summary, Average, EnumerateInstances
 } // enum WmiOperation
 
 
@@ -43,10 +43,10 @@ public abstract class AbstractWmiScanner : Scanner
 
     protected abstract string Namespace { get; }
     protected abstract string Query { get; }
-    protected abstract bool IsInactiveByValue { get; }
-    protected abstract long InactiveMinValue { get; }
-    protected abstract long InactiveMaxValue { get; }
-    protected abstract WmiOperation Operation { get; }
+    protected virtual bool IsInactiveByValue { get { return false; } }
+    protected virtual long InactiveMinValue { get { return 0; } }
+    protected virtual long InactiveMaxValue { get { return 0; } }
+    protected virtual WmiOperation Operation { get { return WmiOperation.Average; } }
     protected abstract string GetDetails(List<PropertyData> props);
 
 
@@ -146,7 +146,7 @@ public abstract class AbstractWmiScanner : Scanner
                     return;
                 }
 
-                ProcessValues(props, details);
+                OnCompleted(props, details);
             }
         }
         catch(Exception ex)
@@ -161,7 +161,7 @@ public abstract class AbstractWmiScanner : Scanner
     /// The first value in the inactive range stops the scan with an error, even if values before it
     /// were already aggregated.
     /// </summary>
-    private void ProcessValues(List<PropertyData> props, string details)
+    protected virtual void OnCompleted(List<PropertyData> props, string details)
     {
         string strValue = null;
         long longValue = 0;
@@ -231,7 +231,7 @@ public abstract class AbstractWmiScanner : Scanner
             OnError(ValueNotFoundError, details);
         }
         return;
-    } //ProcessValues(List<PropertyData> props, string details)
+    } //OnCompleted(List<PropertyData> props, string details)
 
 
     /// <summary>

@@ -110,7 +110,7 @@ public class WmiScanner : AbstractWmiScanner
         if(prop.Type == CimType.String)
         {
             string value = (string)prop.Value;
-            return ScannerUtils.TryParseLong(value, wmiOptions.Regex, out longValue);
+            return ScannerUtils.TryParseLong(value, wmiOptions.Regex, 1.0, out longValue, out _);
         }
         return base.DecodeValue(prop, out longValue);
     } //DecodeValue(PropertyData prop, out long longValue)

@@ -6,7 +6,7 @@ namespace Sysavik.NetViewer.Plugins.Memory
   {
     public MemoryMeasure MemoryMeasure { get; set; }
 
-    protected override MeasurementUnit DefaultUnit => MeasurementUnit.Kilobyte;
+    public override MeasurementUnit DefaultUnit => MeasurementUnit.KBytes;
 
     protected override ScannerOperation DefaultOperation => ScannerOperation.Compare;
 

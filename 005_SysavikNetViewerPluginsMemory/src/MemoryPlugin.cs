@@ -14,8 +14,7 @@ namespace Sysavik.NetViewer.Plugins.Memory
 
     public override Scanner CreateScanner(
       string address,
-      Login login,
-      Dictionary<string, string> attributes,
+      Account login,
       ScannerOptions options,
       ScanCompletedCallback callback,
       object userObject)

@@ -18,9 +18,9 @@ namespace Sysavik.NetViewer.Plugins.Memory
       MemoryOptions memoryOptions = (MemoryOptions) options;
       MemoryMeasure memoryMeasure = this.MemoryMeasure;
       memoryOptions.MemoryMeasure = memoryMeasure;
-      // Percentage measures switch the unit to Percent; others use Kilobyte, matching the
+      // Percentage measures switch the unit to Percent; others use KBytes, matching the
       // scanner's output.
-      memoryOptions.Unit = memoryMeasure == MemoryMeasure.FreeInPercentage || memoryMeasure == MemoryMeasure.UsedInPercentage ? MeasurementUnit.Percent : MeasurementUnit.Kilobyte;
+      memoryOptions.Unit = memoryMeasure == MemoryMeasure.FreeInPercentage || memoryMeasure == MemoryMeasure.UsedInPercentage ? MeasurementUnit.Percent : MeasurementUnit.KBytes;
     }
 
     /// <summary>

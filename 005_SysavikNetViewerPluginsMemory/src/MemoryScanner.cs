@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Management;
 using System.Text;
 using Sysavik.NetViewer.Plugins.API;
 using Sysavik.NetViewer.Plugins.WMI;
@@ -12,13 +13,15 @@ namespace Sysavik.NetViewer.Plugins.Memory
   /// </summary>
   public class MemoryScanner : AbstractWmiScanner
   {
+    private long measuredValue;
+
     public MemoryScanner(
       string address,
-      Login login,
+      Account login,
       MemoryOptions options,
       ScanCompletedCallback callback,
       object userObject)
-      : base(address, login, (Dictionary<string, string>) null, (ScannerOptions) options, callback, userObject)
+      : base(address, login, (ScannerOptions) options, callback, userObject)
     {
     }
 
@@ -26,36 +29,34 @@ namespace Sysavik.NetViewer.Plugins.Memory
 
     protected override string Query => "SELECT FreePhysicalMemory, TotalVisibleMemorySize FROM Win32_OperatingSystem";
 
-    protected override string GetDetails(List<string> props, List<object> values)
+    protected override string GetDetails(List<PropertyData> values)
     {
       StringBuilder stringBuilder = new StringBuilder();
       // values arrive in query column order: index 0 is FreePhysicalMemory, index 1 is
       // TotalVisibleMemorySize, both in kilobytes.
-      long int64_1 = Convert.ToInt64(values[0]);
-      long int64_2 = Convert.ToInt64(values[1]);
+      long int64_1 = Convert.ToInt64(values[0].Value);
+      long int64_2 = Convert.ToInt64(values[1].Value);
       long int64_3 = int64_2 - int64_1;
-      // The list is reused as output and after this holds exactly one number, the selected
-      // measure.
-      values.Clear();
+      // The selected measure is kept for DecodeValue, which reports it as the only number.
       switch (((MemoryOptions) this.Options).MemoryMeasure)
       {
         case MemoryMeasure.Used:
-          values.Add((object) int64_3);
+          this.measuredValue = int64_3;
           break;
         case MemoryMeasure.FreeInPercentage:
           // Integer division truncates, e.g. 3000 free of 8000 total gives 37, not 37.5; a zero
           // total reports 0% free.
           long num1 = int64_2 > 0L ? 100L * int64_1 / int64_2 : 0L;
-          values.Add((object) num1);
+          this.measuredValue = num1;
           break;
         case MemoryMeasure.UsedInPercentage:
           // A zero total reports 100% used, so free and used percentages still add up to 100.
           long num2 = int64_2 > 0L ? 100L * int64_3 / int64_2 : 100L;
-          values.Add((object) num2);
+          this.measuredValue = num2;
           break;
         // Free and any unknown measure report free kilobytes.
         default:
-          values.Add((object) int64_1);
+          this.measuredValue = int64_1;
           break;
       }
       if (stringBuilder.Length > 0)
@@ -70,6 +71,12 @@ namespace Sysavik.NetViewer.Plugins.Memory
       stringBuilder.Append(int64_2);
       stringBuilder.Append(" KB.");
       return stringBuilder.ToString();
+    }
+
+    protected override bool DecodeValue(PropertyData prop, out long longValue)
+    {
+      longValue = this.measuredValue;
+      return prop.Name == "FreePhysicalMemory";
     }
   }
 }

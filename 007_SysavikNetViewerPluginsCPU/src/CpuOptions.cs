@@ -6,7 +6,7 @@ namespace Sysavik.NetViewer.Plugins.CPU
     {
         public CpuPeriod Period { get; set; }
         
-        protected override MeasurementUnit DefaultUnit => MeasurementUnit.Percent;
+        public override MeasurementUnit DefaultUnit => MeasurementUnit.Percent;
         protected override ScannerOperation DefaultOperation => ScannerOperation.MoreEqual;
 
         public CpuOptions(IOptionsLoader loader) : base(loader)

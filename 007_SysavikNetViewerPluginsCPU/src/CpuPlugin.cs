@@ -12,7 +12,7 @@ namespace Sysavik.NetViewer.Plugins.CPU
             return new CpuOptions(loader);
         }
 
-        public override Scanner CreateScanner(string address, Login login, Dictionary<string, string> attributes, ScannerOptions options, ScanCompletedCallback callback, object userObject)
+        public override Scanner CreateScanner(string address, Account login, ScannerOptions options, ScanCompletedCallback callback, object userObject)
         {
             // The cast throws unless options came from LoadOptions, i.e. is a CpuOptions.
             return new CpuScanner(address, login, (CpuOptions)options, callback, userObject);

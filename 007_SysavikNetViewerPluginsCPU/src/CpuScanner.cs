@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Management;
 using System.Text;
 using Sysavik.NetViewer.Plugins.WMI;
 using Sysavik.NetViewer.Plugins.API;
@@ -10,7 +11,7 @@ namespace Sysavik.NetViewer.Plugins.CPU
     /// </summary>
     public class CpuScanner : AbstractWmiScanner
     {
-        public CpuScanner(string address, Login login, CpuOptions options, ScanCompletedCallback callback, object userObject) : base(address, login, null, options, callback, userObject) { }
+        public CpuScanner(string address, Account login, CpuOptions options, ScanCompletedCallback callback, object userObject) : base(address, login, options, callback, userObject) { }
 
         protected override string Namespace => "root\\cimv2";
         protected override string Query
@@ -33,16 +34,15 @@ namespace Sysavik.NetViewer.Plugins.CPU
         /// A value that DecodeValue rejects is skipped, but numbering still follows its index, so
         /// CPU2 can appear without CPU1.
         /// </summary>
-        protected override string GetDetails(List<string> props, List<object> values)
+        protected override string GetDetails(List<PropertyData> values)
         {
             var sb = new StringBuilder();
             var count = values.Count;
             long n = default;
-            string unit = default;
             for (var i = 0; i < count; i++)
             {
                 var value = values[i];
-                if (DecodeValue(value, ref n, ref unit))
+                if (DecodeValue(value, out n))
                 {
                     // Newline only between entries; no separator precedes the first one.
                     if (sb.Length > 0)

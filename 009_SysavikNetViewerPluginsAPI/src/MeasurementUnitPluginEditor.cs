@@ -96,18 +96,15 @@ namespace Sysavik.NetViewer.Plugins.API {
                 "MWatts (MW)",
                 "GWatts (GW)",
                 "Nanoseconds (ns)",
-                "10 nanoseconds (*10 ns)",
-                "100 nanoseconds (*100 ns)",
                 "Microseconds (mks)",
-                "10 microseconds (*10 mks)",
-                "100 microseconds (*100 mks)",
                 "Milliseconds (ms)",
                 "10 milliseconds (*10 ms)",
-                "100 milliseconds (*100 ms)",
                 "Seconds (sec)",
                 "Minutes (min)",
                 "Hours (h)",
-                "Days (d)"});
+                "Days (d)",
+                "Percents (%)",
+                "1/10 percents (%)"});
             this.edMeasurementUnit.Location = new System.Drawing.Point(118, 3);
             this.edMeasurementUnit.Name = "edMeasurementUnit";
             this.edMeasurementUnit.Size = new System.Drawing.Size(320, 21);

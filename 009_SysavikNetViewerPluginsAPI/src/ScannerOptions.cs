@@ -60,6 +60,8 @@ namespace Sysavik.NetViewer.Plugins.API
 
         public virtual MeasureType DefaultMeasure { get { return MeasureType.Current; } }
 
+        protected virtual ScannerOperation DefaultOperation { get { return ScannerOperation.Compare; } }
+
         /// <summary>
         /// Save general options to options writer
         /// </summary>
@@ -196,5 +198,15 @@ namespace Sysavik.NetViewer.Plugins.API
         Current = 0,
         Delta = 1,
         Speed = 2
+    }
+
+    /// <summary>
+    /// Scanner operation
+    /// </summary>
+    public enum ScannerOperation
+    {
+        Compare,
+        MoreEqual,
+        StringMatch
     }
 }

@@ -126,7 +126,7 @@ namespace Sysavik.NetViewer.Plugins.API
         /// <summary>
         /// The unmanaged BSTR is freed once it has been copied into a managed string.
         /// </summary>
-        public static string SecureStringToString(SecureString password)
+        public static string SecureStringToString(this SecureString password)
         {
             if (password == null || password.Length == 0)
                 return "";

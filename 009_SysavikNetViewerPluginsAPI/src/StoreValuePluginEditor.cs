@@ -14,11 +14,11 @@ namespace Sysavik.NetViewer.Plugins.API {
         public void Init(ScannerOptions options) {
             // Each list position is the enum value, so items must stay in Current, Delta, Speed
             // order. A stored value outside 0–2 makes SelectedIndex throw.
-            edMeasure.SelectedIndex = (int)options.StoreValue;
+            edMeasure.SelectedIndex = (int)options.Measure;
         }
 
         public void Apply(ScannerOptions options) {
-            options.StoreValue = StoreValue;
+            options.Measure = (MeasureType)StoreValue;
         }
 
         private StoreValue StoreValue {

@@ -19,9 +19,9 @@ namespace Sysavik.NetViewer.Plugins.Service
         /// <summary>
         /// Gets the default unit of measurements.
         /// </summary>
-        protected override MeasurementUnit DefaultUnit
+        public override MeasurementUnit DefaultUnit
         {
-            get { return MeasurementUnit.Text; }
+            get { return MeasurementUnit.None; }
         }
 
         /// <summary>

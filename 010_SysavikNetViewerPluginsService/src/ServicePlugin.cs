@@ -29,9 +29,8 @@ namespace Sysavik.NetViewer.Plugins.Service
         /// <summary>
         /// Creates the scanner.
         /// </summary>
-        public override Scanner CreateScanner(string address, Login login, Dictionary<string, string> attributes, ScannerOptions options, ScanCompletedCallback callback, object userObject)
+        public override Scanner CreateScanner(string address, Account login, ScannerOptions options, ScanCompletedCallback callback, object userObject)
         {
-            // The attributes dictionary is not passed on; the scanner gets null for it.
             return new ServiceScanner(address, login, (ServiceOptions)options, callback, userObject);
         }
 

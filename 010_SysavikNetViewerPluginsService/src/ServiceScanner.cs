@@ -4,6 +4,7 @@ namespace Sysavik.NetViewer.Plugins.Service
     using Sysavik.NetViewer.Plugins.WMI;
     using System;
     using System.Collections.Generic;
+    using System.Management;
 
     /// <summary>
     /// Monitors service availability.
@@ -28,8 +29,8 @@ namespace Sysavik.NetViewer.Plugins.Service
         /// <param name="options">The options used to perform scan.</param>
         /// <param name="callback">The scan completed callback.</param>
         /// <param name="userObject">A user object to pass to the callback.</param>
-        public ServiceScanner(string address, Login login, ServiceOptions options, ScanCompletedCallback callback, object userObject)
-            : base(address, login, null, options, callback, userObject)
+        public ServiceScanner(string address, Account login, ServiceOptions options, ScanCompletedCallback callback, object userObject)
+            : base(address, login, options, callback, userObject)
         {
         }
 
@@ -62,14 +63,14 @@ namespace Sysavik.NetViewer.Plugins.Service
         /// <summary>
         /// Called in order to compose the details message.
         /// </summary>
-        protected override string GetDetails(List<string> props, List<object> values)
+        protected override string GetDetails(List<PropertyData> values)
         {
             ServiceOptions serviceOptions = (ServiceOptions)Options;
             // An empty values list means no matching service; the message then carries the name
             // alone.
             if (values.Count > 0)
             {
-                string state = Convert.ToString(values[0]);
+                string state = Convert.ToString(values[0].Value);
                 // The state is lowercased for the message, e.g. "Stopped" gives "Service 'Spooler'
                 // is stopped".
                 return "Service '" + serviceOptions.ServiceName + "' is " + state.ToLower();
@@ -83,11 +84,11 @@ namespace Sysavik.NetViewer.Plugins.Service
         /// <summary>
         /// Called when scan operation has been completed.
         /// </summary>
-        protected override void OnCompleted(List<object> values, string details)
+        protected override void OnCompleted(List<PropertyData> values, string details)
         {
             if (values.Count > 0)
             {
-                string state = Convert.ToString(values[0]);
+                string state = Convert.ToString(values[0].Value);
                 // The comparison is exact and case-sensitive, so pending states such as "Start
                 // Pending" count as not running.
                 if (state == "Running")

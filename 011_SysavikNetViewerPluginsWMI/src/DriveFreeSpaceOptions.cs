@@ -22,7 +22,7 @@ namespace Sysavik.NetViewer.Plugins.WMI {
 
         public override MeasurementUnit DefaultUnit {
             get {
-                return MeasurementUnit.Megabytes;
+                return MeasurementUnit.MBytes;
             }
         }
     }

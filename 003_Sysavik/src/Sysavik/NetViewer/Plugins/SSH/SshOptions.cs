@@ -20,7 +20,7 @@ namespace Sysavik.NetViewer.Plugins.SSH
 
         public override MeasurementUnit DefaultUnit
         {
-            get { return API.MeasurementUnit.Bandwidth; }
+            get { return API.MeasurementUnit.MSec; }
         }
 
         public SshOptions(IOptionsLoader loader) : base(loader)

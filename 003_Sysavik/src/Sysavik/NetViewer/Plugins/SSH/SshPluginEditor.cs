@@ -66,11 +66,11 @@ namespace Sysavik.NetViewer.Plugins.SSH
         {
             if (edMeasure.SelectedIndex == 0)
             {
-                ValuePluginEditor.Unit = MeasurementUnit.Integer;
+                ValuePluginEditor.Unit = MeasurementUnit.MSec;
             }
             else
             {
-                ValuePluginEditor.Unit = MeasurementUnit.Text;
+                ValuePluginEditor.Unit = MeasurementUnit.None;
             }
 
             // Switching the measure mode always resets the multiplier to 1.0.
@@ -127,10 +127,11 @@ namespace Sysavik.NetViewer.Plugins.SSH
             SshOptions node = (SshOptions)options;
             // 3. Read options from a dialog box.
             node.Port = (int)edPort.Value;
-            // The key file and passphrase are saved even in password mode, so a non-empty key file
-            // reopens the panel in key mode.
-            node.PrivateKeyFile= edPrivateKeyFile.Text;
-            node.KeyPassPhrase = edKeyPassPhrase.Text;
+            // The key file and passphrase are saved only in key mode, so password mode logs in with
+            // the password and reopens the panel in password mode.
+            bool isPrivateKeyAuthentication = (edAuthentication.SelectedIndex == 1);
+            node.PrivateKeyFile = isPrivateKeyAuthentication ? edPrivateKeyFile.Text : "";
+            node.KeyPassPhrase = isPrivateKeyAuthentication ? edKeyPassPhrase.Text : "";
             node.Command = edCommands.Text.Trim();
             node.ExtractValue = (edMeasure.SelectedIndex == 1);
             node.ValuePrefix = edValuePrefix.Text.Trim();
