@@ -80,7 +80,9 @@ namespace Sysavik.NetViewer.Example
             ScanResult result = null;
             using (var done = new ManualResetEvent(false))
             {
-                var scanner = plugin.CreateScanner(address, account, options, (s, r, u) => { result = r; done.Set(); }, null);
+                // When the program ends, Mono aborts a pool thread still inside this callback; a
+                // scanner that catches that calls back again after done is closed: the first result counts.
+                var scanner = plugin.CreateScanner(address, account, options, (s, r, u) => { if (result == null) { result = r; done.Set(); } }, null);
                 scanner.BeginScan();
                 while (!done.WaitOne(100))
                     scanner.Tick();
