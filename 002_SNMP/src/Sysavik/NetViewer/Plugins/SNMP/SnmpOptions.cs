@@ -38,7 +38,7 @@ namespace Sysavik.NetViewer.Plugins.SNMP
             if (string.IsNullOrEmpty(oid))
             {
                 oid = "1.3.6.1.2.1.1.1.0";
-                MeasurementUnit = MeasurementUnit.SizeInBytesKB;
+                MeasurementUnit = MeasurementUnit.KBytes;
             }
             OidList.Add(oid);
             // The stored integer is cast straight to SnmpVersion without a range check, so a value

@@ -108,7 +108,7 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 
 				foreach (string oid in snmpOptions.OidList)
 				{
-					packet.Pdu.VariableBinding.Add(oid);
+					packet.Pdu.VariableBinding.AddOidText(oid);
 				}
 				packet.Pdu.PduType = snmpOptions.PduType;
 			}
@@ -348,13 +348,13 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 				return;
 			}
 
-			if (snmpPacket.Pdu.VariableBinding.Count == 0)
+			if (snmpPacket.Pdu.VariableBinding.GetCount() == 0)
 			{
 				OnError(50007, string.Empty);
 				return;
 			}
 
-			ObjectId pdu = snmpPacket.Pdu.VariableBinding[0].GetTypeID();
+			ObjectId pdu = snmpPacket.Pdu.VariableBinding.GetVarBind(0).GetTypeID();
 
 			if (pdu.Equals(ReportOids.unsupportedSecurityLevel))
 			{
@@ -395,7 +395,7 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 			if (ast != null)
 			{
 				string value = ast.ToString();
-				if (ScannerUtils.TryParseLong(value, snmpOptions.Regex, out result))
+				if (ScannerUtils.TryParseLong(value, snmpOptions.Regex, 1.0, out result, out _))
 					return true;
 			}
 			result = 0;
@@ -426,13 +426,13 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 		{
 			if (snmp.Pdu.PduType == PduType.Report)
 			{
-				if (snmp.Pdu.VariableBinding.Count == 0)
+				if (snmp.Pdu.VariableBinding.GetCount() == 0)
 				{
 					OnError(50007, string.Empty);
 					return false;
 				}
 
-				ObjectId oid = snmp.Pdu.VariableBinding[0].GetTypeID();
+				ObjectId oid = snmp.Pdu.VariableBinding.GetVarBind(0).GetTypeID();
 
 				if (oid.Equals(ReportOids.unknownSecurityLevel))
 				{

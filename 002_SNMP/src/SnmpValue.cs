@@ -1,0 +1,60 @@
+#pragma warning disable 1591
+
+/// <summary>
+/// A BER-encoded SNMP value: tag, length, content.
+/// </summary>
+internal abstract class SnmpValue
+{
+    /// <summary>
+    /// High bit: a long-form length byte, a base-128 continuation, or a negative first byte.
+    /// </summary>
+    public const byte na = 0x80;
+
+    public abstract byte GetTag();
+
+    public abstract void Encode(SecurityContext buffer);
+
+    /// <summary>
+    /// Lengths below 128 take one byte; longer ones 0x80 plus the count of the bytes that follow.
+    /// </summary>
+    public static void ne(SecurityContext buffer, byte tag, int length)
+    {
+        buffer.ee(tag);
+        if (length < na)
+        {
+            buffer.ee((byte)length);
+            return;
+        }
+        SecurityContext bytes = new SecurityContext();
+        for (int rest = length; rest > 0; rest >>= 8)
+            bytes.eg((byte)rest);
+        buffer.ee((byte)(na | bytes.dy()));
+        buffer.ed((byte[])bytes);
+    }
+
+    /// <summary>
+    /// Reads a tag and its length, leaving pos at the content.
+    /// </summary>
+    public static byte nf(byte[] data, ref int pos, out int length)
+    {
+        byte tag = data[pos++];
+        length = data[pos++];
+        if ((length & na) != 0)
+        {
+            int count = length & 0x7F;
+            length = 0;
+            while (count-- > 0)
+                length = (length << 8) | data[pos++];
+        }
+        return tag;
+    }
+
+    /// <summary>
+    /// Writes content under a header of the given tag, e.g. a SEQUENCE.
+    /// </summary>
+    public static void Wrap(SecurityContext buffer, byte tag, SecurityContext content)
+    {
+        ne(buffer, tag, content.dy());
+        buffer.ed((byte[])content);
+    }
+}
