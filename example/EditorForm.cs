@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Sysavik.NetViewer.Plugins.API;
+using Sysavik.NetViewer.Plugins.SNMP;
 using Sysavik.NetViewer.Plugins.WMI;
 
 namespace Sysavik.NetViewer.Example
@@ -82,6 +83,18 @@ namespace Sysavik.NetViewer.Example
                     return false;
                 wmiQuery.Namespace = values[0];
                 wmiQuery.Query = values[1];
+                return true;
+            }
+        }
+
+        public class MibBrowser : IMibBrowser
+        {
+            public bool GetOidInfo(Form ownerForm, OidInfo oidInfo)
+            {
+                var values = new[] { oidInfo.OID };
+                if (!Ask(ownerForm, "SNMP object", new[] { "OID:" }, values))
+                    return false;
+                oidInfo.OID = values[0];
                 return true;
             }
         }

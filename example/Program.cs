@@ -11,6 +11,7 @@ using Sysavik.NetViewer.Plugins.Ext;
 using Sysavik.NetViewer.Plugins.Memory;
 using Sysavik.NetViewer.Plugins.PowerShell;
 using Sysavik.NetViewer.Plugins.Service;
+using Sysavik.NetViewer.Plugins.SNMP;
 using Sysavik.NetViewer.Plugins.SSH;
 using Sysavik.NetViewer.Plugins.WMI;
 
@@ -24,7 +25,7 @@ namespace Sysavik.NetViewer.Example
         public static readonly Plugin[] Plugins =
         {
             new ExternalPlugin(), new SshPlugin(), new WmiPlugin(), new DriveFreeSpacePlugin(),
-            new MemoryPlugin(), new CpuPlugin(), new PowerShellPlugin(), new ServicePlugin(),
+            new MemoryPlugin(), new CpuPlugin(), new PowerShellPlugin(), new ServicePlugin(), new SnmpPlugin(),
         };
 
         private const string Usage = "usage: list | scan <plugin> <address> [options file] [user [password]] [--wizard]"
@@ -62,6 +63,8 @@ namespace Sysavik.NetViewer.Example
             options.IsWizard = wizard;
             if (options is WmiOptions wmiOptions)
                 wmiOptions.WmiBrowser = new InputDialog.WmiBrowser();
+            if (options is SnmpOptions snmpOptions)
+                snmpOptions.MibBrowser = new InputDialog.MibBrowser();
             return options;
         }
 
