@@ -80,7 +80,9 @@ namespace Sysavik.NetViewer.Example
             ScanResult result = null;
             using (var done = new ManualResetEvent(false))
             {
-                var scanner = plugin.CreateScanner(address, account, options, (s, r, u) => { result = r; done.Set(); }, null);
+                // Only the first result counts: when Main returns, Mono aborts a pool thread still in
+                // the callback, and a scanner that catches that reports a second result.
+                var scanner = plugin.CreateScanner(address, account, options, (s, r, u) => { if (result == null) { result = r; done.Set(); } }, null);
                 scanner.BeginScan();
                 while (!done.WaitOne(100))
                     scanner.Tick();
