@@ -18,7 +18,7 @@ namespace Sysavik.NetViewer.Tests
         {
             var (status, output) = Host.Scan("External", "localhost", "File=" + Script("sleep 0.3") + "\n");
             Assert.Equal(0, status);
-            Assert.Matches(@"Value: (3\d\d|[4-9]\d\d|\d{4})\n", output.Replace("\r", ""));
+            Assert.Matches(@"Value: (3\d\d|[4-9]\d\d|\d{4})\n", output);
             Assert.Contains("exit code: 0", output);
         }
 
@@ -28,7 +28,7 @@ namespace Sysavik.NetViewer.Tests
             var file = Script("echo 'cpu 7 load: 42 %'");
             var (status, output) = Host.Scan("External", "localhost", "File=" + file + "\nExtractValue=True\nValuePrefix=load:\n");
             Assert.Equal(0, status);
-            Assert.Contains("Value: 42\n", output.Replace("\r", ""));
+            Assert.Contains("Value: 42\n", output);
         }
 
         [Fact]

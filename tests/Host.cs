@@ -19,14 +19,14 @@ namespace Sysavik.NetViewer.Tests
         }
 
         /// <summary>
-        /// Runs "scan" and returns its exit status and output.
+        /// Runs "scan" and returns its exit status and output, with "\n" line ends.
         /// </summary>
         public static (int Status, string Output) Scan(string plugin, string address, string options, params string[] account)
         {
             var output = new StringWriter();
             var file = TempFile(plugin + ".opts", options);
             int status = Program.Run(new[] { "scan", plugin, address, file }.Concat(account).ToArray(), output);
-            return (status, output.ToString());
+            return (status, output.ToString().Replace("\r", ""));
         }
     }
 }

@@ -12,8 +12,8 @@ namespace Sysavik.NetViewer.Tests
         {
             var (status, output) = Scan("printf 'Name  : sda1\\nSize  : 42\\n\\n'", "Property=Size\n");
             Assert.Equal(0, status);
-            Assert.Contains("Value: 42\nError: 0\nDetails: printf", output.Replace("\r", ""));
-            Assert.EndsWith("\nSize: 42\n", output.Replace("\r", ""));
+            Assert.Contains("Value: 42\nError: 0\nDetails: printf", output);
+            Assert.EndsWith("\nSize: 42\n", output);
         }
 
         [Theory]
@@ -27,7 +27,7 @@ namespace Sysavik.NetViewer.Tests
         {
             var (status, output) = Scan(script, options);
             Assert.Equal(expectedStatus, status);
-            Assert.Contains(expected, output.Replace("\r", ""));
+            Assert.Contains(expected, output);
         }
     }
 }

@@ -82,7 +82,7 @@ rouser aes256 priv
         private static (int Status, string Output) Scan(string address, string options, out string value)
         {
             var (status, output) = Host.Scan("SNMP", address, options.Replace("|", "\n") + "\n");
-            value = output.Replace("\r", "").Split('\n').First(l => l.StartsWith("Value: ")).Substring(7);
+            value = output.Split('\n').First(l => l.StartsWith("Value: ")).Substring(7);
             return (status, output);
         }
 

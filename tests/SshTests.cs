@@ -100,9 +100,8 @@ namespace Sysavik.NetViewer.Tests
 
         private (int Status, string Output) Scan(string options, string password)
         {
-            var (status, output) = Host.Scan("SSH", "127.0.0.1", "Port=" + server.Port + "\n" + options.Replace("%DIR%", server.Dir),
+            return Host.Scan("SSH", "127.0.0.1", "Port=" + server.Port + "\n" + options.Replace("%DIR%", server.Dir),
                 SshServer.User, password);
-            return (status, output.Replace("\r", ""));
         }
 
         [Fact]

@@ -56,8 +56,7 @@ State = ""Running""
 
         private static (int Status, string Output) Scan(string plugin, string options, string address = "testhost")
         {
-            var (status, output) = Host.Scan(plugin, address, options.Replace("|", "\n") + "\n");
-            return (status, output.Replace("\r", ""));
+            return Host.Scan(plugin, address, options.Replace("|", "\n") + "\n");
         }
 
         /// <summary>

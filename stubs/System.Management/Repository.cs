@@ -12,8 +12,8 @@
 //
 // A namespace or class exists when an instance names it. Queries: SELECT <properties> or * FROM
 // <class> [WHERE <condition>], the condition made of "<property> <op> <literal>" (op =, <>, <, >,
-// <=, >=; literal a number or a 'string' with backslash escapes), "<property> IS [NOT] NULL", AND,
-// OR and parentheses. Names and strings compare ignoring case.
+// <=, >=; literal a number or a 'string' with backslash escapes), "<property> IS [NOT] NULL", AND
+// and OR. Names and strings compare ignoring case.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -36,7 +36,7 @@ namespace System.Management
 
         private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
         private static readonly Regex CimDateTime = new Regex(@"^[0-9*]{14}\.[0-9*]{6}[+-][0-9*]{3}$");
-        private static readonly Regex Token = new Regex(@"\G\s*('(?:\\.|[^'\\])*'|-?\d+(?:\.\d+)?|\w+|<>|<=|>=|[=<>,*()])");
+        private static readonly Regex Token = new Regex(@"\G\s*('(?:\\.|[^'\\])*'|-?\d+(?:\.\d+)?|\w+|<>|<=|>=|[=<>,*])");
         private static readonly string[] Operators = { "=", "<>", "<", ">", "<=", ">=" };
 
         private static bool Same(string a, string b) => string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
@@ -213,12 +213,6 @@ namespace System.Management
 
             private Func<Instance, bool> Comparison()
             {
-                if (Take("("))
-                {
-                    var inner = Or();
-                    Expect(")");
-                    return inner;
-                }
                 string name = Word();
                 used.Add(name);
                 if (Take("IS"))
