@@ -129,6 +129,8 @@ namespace Sysavik.NetViewer.Tests
         [InlineData("echo 'load: 42'\nValuePrefix=load:\nInactiveByValue=True\nInactiveMinValue=40\nInactiveMaxValue=50", 1, "Error: 30\n")]
         [InlineData("echo 'cpu 7'\nValuePrefix=load:", 1, "Error: 50002\n")]
         [InlineData("echo 'no value'", 1, "Error: 31\n")]
+        [InlineData("echo host=%HOST% ip=%IP% addr=%ADDRESS% 5", 0, "Details: host=127.0.0.1 ip=127.0.0.1 addr=127.0.0.1 5\n")]
+        [InlineData("printf 'caf\\351 7\\n'\nEncoding=ISO-8859-1", 0, "Details: caf\u00e9 7\n")]
         public void ValueFromConsoleText(string options, int status, string expected)
         {
             var result = Scan("ExtractValue=True\nCommand=" + options + "\n", server.Password);

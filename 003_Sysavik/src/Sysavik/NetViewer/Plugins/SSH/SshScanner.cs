@@ -88,6 +88,7 @@ namespace Sysavik.NetViewer.Plugins.SSH
                 // The same timeout applies to connecting and separately to each command, so a run
                 // can take several times this long.
                 connectionInfo.Timeout = TimeSpan.FromSeconds(options.TimeoutSec);
+                connectionInfo.Encoding = Encoding.GetEncoding(options.Encoding);
 
                 using (var client = new SshClient(connectionInfo))
                 {
@@ -100,7 +101,7 @@ namespace Sysavik.NetViewer.Plugins.SSH
                     var cmds = options.Command.Split(new char[] { '\n' }); 
                     foreach (var line in cmds)
                     {
-                        var cmd = line.Trim();
+                        var cmd = ScannerUtils.ReplaceMacros(line.Trim(), Address);
                         if (!string.IsNullOrEmpty(cmd))
                         {
                             using (var command = client.CreateCommand(cmd.Trim()))
