@@ -22,13 +22,16 @@ namespace Sysavik.NetViewer.Tests
             Assert.Contains("exit code: 0", output);
         }
 
-        [Fact]
-        public void ScanReadsTheNumberAfterThePrefix()
+        [Theory]
+        [InlineData("localhost", "echo 'cpu 7 load: 42 %'", "Value: 42\n")]
+        [InlineData("localhost", "yes | head -c 200000; echo load: 7", "Value: 7\n")] // more than a pipe holds
+        [InlineData("::1", "echo load: $1 5", "Details: load: ::1 5\n")] // %IP% of an IPv6 address
+        public void ScanReadsTheNumberAfterThePrefix(string address, string script, string expected)
         {
-            var file = Script("echo 'cpu 7 load: 42 %'");
-            var (status, output) = Host.Scan("External", "localhost", "File=" + file + "\nExtractValue=True\nValuePrefix=load:\n");
+            var file = Script(script);
+            var (status, output) = Host.Scan("External", address, "File=" + file + "\nArguments=%IP%\nExtractValue=True\nValuePrefix=load:\nTimeout=5\n");
             Assert.Equal(0, status);
-            Assert.Contains("Value: 42\n", output);
+            Assert.Contains(expected, output);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Net;
 using Sysavik.NetViewer.Plugins.API;
 
@@ -85,8 +86,10 @@ namespace Sysavik.NetViewer.Plugins.Ext
                 ExternalOptions options = (ExternalOptions)Options;
                 string file = ExternalPluginUtils.ExpandEnvironmentVariables(options.File);
                 // Macros are replaced before environment variables are expanded, so %HOST% and the
-                // like are never taken for environment variable names.
-                string args = ScannerUtils.ReplaceMacros(options.Arguments, Address);
+                // like are never taken for environment variable names. %IP% takes the address
+                // resolved for this scan, when there is one.
+                string args = state == null ? options.Arguments : options.Arguments.Replace(MACROS_IP, state.ToString());
+                args = ScannerUtils.ReplaceMacros(args, Address);
                 args = ExternalPluginUtils.ExpandEnvironmentVariables(args);
                 using (Process p = new Process())
                 {
@@ -109,6 +112,8 @@ namespace Sysavik.NetViewer.Plugins.Ext
                     Stopwatch sw = new Stopwatch();
                     sw.Start();
                     p.Start();
+                    // The output is read while the process runs, so a full pipe cannot block it.
+                    Task<string> output = options.ExtractValue ? p.StandardOutput.ReadToEndAsync() : null;
                     // TimeoutSec is in seconds; 30 gives a 30000 ms wait.
                     bool exited = p.WaitForExit(options.TimeoutSec * 1000);
                     if (!exited)
@@ -129,7 +134,7 @@ namespace Sysavik.NetViewer.Plugins.Ext
                     int exitCode = p.ExitCode;
                     string messageStr;
                     if (options.ExtractValue)
-                        messageStr = p.StandardOutput.ReadToEnd().Trim();
+                        messageStr = output.Result.Trim();
                     else
                         messageStr = string.Format("Command completed in {0} ms, exit code: {1}", timeMs, exitCode);
                     // Exit codes in the configured range count as failure. The message is the
