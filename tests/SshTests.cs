@@ -62,7 +62,7 @@ namespace Sysavik.NetViewer.Tests
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             // StrictModes is off since the files lie under the world-writable temp folder.
-            File.WriteAllText(Dir + "/sshd_config", $"Port {Port}\nListenAddress 127.0.0.1\nHostKey {Dir}/host_key\n"
+            File.WriteAllText(Dir + "/sshd_config", $"Port {Port}\nListenAddress 127.0.0.1\nListenAddress ::1\nHostKey {Dir}/host_key\n"
                 + $"PidFile {Dir}/sshd.pid\nAuthorizedKeysFile {Dir}/authorized_keys\nStrictModes no\nUsePAM no\n"
                 + $"PasswordAuthentication yes\nAllowUsers {User}\n");
             sshd = Process.Start(new ProcessStartInfo("/usr/sbin/sshd", $"-D -f {Dir}/sshd_config -E {Dir}/sshd.log") { UseShellExecute = false });
@@ -98,9 +98,9 @@ namespace Sysavik.NetViewer.Tests
 
         public SshTests(SshServer server) => this.server = server;
 
-        private (int Status, string Output) Scan(string options, string password)
+        private (int Status, string Output) Scan(string options, string password, string address = "127.0.0.1")
         {
-            return Host.Scan("SSH", "127.0.0.1", "Port=" + server.Port + "\n" + options.Replace("%DIR%", server.Dir),
+            return Host.Scan("SSH", address, "Port=" + server.Port + "\n" + options.Replace("%DIR%", server.Dir),
                 SshServer.User, password);
         }
 
@@ -136,6 +136,13 @@ namespace Sysavik.NetViewer.Tests
             var result = Scan("ExtractValue=True\nCommand=" + options + "\n", server.Password);
             Assert.Equal(status, result.Status);
             Assert.Contains(expected, result.Output);
+        }
+
+        [Fact]
+        public void IpMacroTakesAnIPv6Address()
+        {
+            var (_, output) = Scan("ExtractValue=True\nCommand=echo ip=%IP% 5\n", server.Password, "::1");
+            Assert.Contains("Details: ip=::1 5\n", output);
         }
     }
 

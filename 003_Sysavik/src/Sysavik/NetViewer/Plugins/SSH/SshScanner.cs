@@ -101,7 +101,8 @@ namespace Sysavik.NetViewer.Plugins.SSH
                     var cmds = options.Command.Split(new char[] { '\n' }); 
                     foreach (var line in cmds)
                     {
-                        var cmd = ScannerUtils.ReplaceMacros(line.Trim(), Address);
+                        // %IP% takes the address resolved for this scan, when there is one.
+                        var cmd = ScannerUtils.ReplaceMacros(state == null ? line.Trim() : line.Trim().Replace(MACROS_IP, state.ToString()), Address);
                         if (!string.IsNullOrEmpty(cmd))
                         {
                             using (var command = client.CreateCommand(cmd.Trim()))
