@@ -121,32 +121,43 @@ public abstract class AbstractWmiScanner : Scanner
 
             using(ManagementObjectSearcher objSearcher =
                 new ManagementObjectSearcher(scope, objQuery, enumOptions))
+            using(ManagementObjectCollection objects = objSearcher.Get())
             {
                 List<PropertyData> props = new List<PropertyData>();
-                // Every property of every returned object goes into one flat list, so a query
-                // returning three objects of two properties yields six values.
-                foreach(ManagementBaseObject baseObject in objSearcher.Get())
+                List<ManagementBaseObject> managementObjects = new List<ManagementBaseObject>();
+                try
                 {
-                    using(ManagementBaseObject managementObject = baseObject)
+                    // Every property of every returned object goes into one flat list, so a query
+                    // returning three objects of two properties yields six values. The objects are
+                    // disposed only after their values have been read.
+                    foreach(ManagementBaseObject baseObject in objects)
                     {
+                        managementObjects.Add(baseObject);
                         foreach(PropertyData prop in baseObject.Properties)
                         {
                             props.Add(prop);
                         }
                     }
+
+                    string details = GetDetails(props);
+
+                    // Wizard mode only checks that the query runs and returns the details, skipping
+                    // value checks and aggregation.
+                    if(Options.IsWizard)
+                    {
+                        OnSucceeded(0L, details);
+                        return;
+                    }
+
+                    OnCompleted(props, details);
                 }
-
-                string details = GetDetails(props);
-
-                // Wizard mode only checks that the query runs and returns the details, skipping
-                // value checks and aggregation.
-                if(Options.IsWizard)
+                finally
                 {
-                    OnSucceeded(0L, details);
-                    return;
+                    foreach(ManagementBaseObject managementObject in managementObjects)
+                    {
+                        managementObject.Dispose();
+                    }
                 }
-
-                OnCompleted(props, details);
             }
         }
         catch(Exception ex)

@@ -89,8 +89,19 @@ namespace System.Management
         /// <summary>
         /// Runs the query on the computer's repository; all errors are thrown from here.
         /// </summary>
-        public IEnumerable<ManagementBaseObject> Get() =>
-            Repository.Query(scope.Host, scope.Namespace, query.QueryString, options.EnumerateDeep);
+        public ManagementObjectCollection Get() =>
+            new ManagementObjectCollection(Repository.Query(scope.Host, scope.Namespace, query.QueryString, options.EnumerateDeep));
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObjectCollection : List<ManagementBaseObject>, IDisposable
+    {
+        internal ManagementObjectCollection(IEnumerable<ManagementBaseObject> objects) : base(objects)
+        {
+        }
 
         public void Dispose()
         {
