@@ -64,7 +64,7 @@ namespace Sysavik.NetViewer.Plugins.PowerShell
 				else
 				{
 					// user account to use when connecting
-					var credentials = string.IsNullOrEmpty(account.User) ? null : new PSCredential(account.User, account.Password);
+					var credentials = string.IsNullOrEmpty(account.User) ? null : new PSCredential(account.GetFinalUser(Address), account.Password);
 
 					// 5986 is the HTTPS remote management port and 5985 is the HTTP port.
 					int port = options.UseSSL ? 5986 : 5985;
