@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using Sysavik.NetViewer.Example;
 using Xunit;
 
 namespace Sysavik.NetViewer.Tests
@@ -28,6 +30,17 @@ namespace Sysavik.NetViewer.Tests
             var (status, output) = Scan(script, options);
             Assert.Equal(expectedStatus, status);
             Assert.Contains(expected, output);
+        }
+
+        [Fact]
+        public void DecimalCommaReadsAsDecimalWhereTheCultureHasIt()
+        {
+            var file = Host.TempFile("comma.opts", "Script=echo 1,5\nMultiplier=10\n");
+            var start = new ProcessStartInfo("mono", $"{new System.Uri(typeof(Program).Assembly.CodeBase).LocalPath} scan PowerShell localhost {file} admin secret")
+                { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["LANG"] = "de_DE.UTF-8";
+            using (var host = Process.Start(start))
+                Assert.Contains("Value: 15\n", host.StandardOutput.ReadToEnd());
         }
     }
 }

@@ -301,13 +301,14 @@ namespace Sysavik.NetViewer.Plugins.API
         }
 
         /// <summary>
-        /// The invariant culture is tried first so "1.5" reads the same on every machine; the
-        /// current culture then covers local formats.
+        /// The invariant culture is tried first, without group separators, so "1.5" reads the same
+        /// on every machine; the current culture then covers local formats, such as "1,5" where
+        /// the comma is the decimal separator.
         /// </summary>
         static bool TryParseDouble(string s, out double d)
         {
             return
-                double.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out d) ||
+                double.TryParse(s, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out d) ||
                 double.TryParse(s, NumberStyles.Number, CultureInfo.CurrentCulture, out d);
         }
 
