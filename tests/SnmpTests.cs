@@ -193,7 +193,7 @@ rouser aes256 priv
             Assert.DoesNotContain(Enumerable.Range(0, packet.Length - oid.Length), i => packet.Skip(i).Take(oid.Length).SequenceEqual(oid));
             var received = Message();
             received.Decode(packet, 0);
-            Assert.Equal("1.3.6.1.2.1.1.5.0", received.Pdu.VariableBinding.GetVarBind(0).GetTypeID().ToString());
+            Assert.Equal("1.3.6.1.2.1.1.5.0", received.Pdu.VariableBinding.GetVarBind(0).GetOid().ToString());
         }
     }
 

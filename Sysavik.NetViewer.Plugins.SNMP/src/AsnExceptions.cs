@@ -12,7 +12,7 @@ internal class AsnDecodeException : Exception
     public AsnDecodeException(string message) : base(message) { }
 }
 
-internal class af : Exception
+internal class AsnTypeException : Exception
 {
-    public af(string message) : base(message) { }
+    public AsnTypeException(string message) : base(message) { }
 }

@@ -36,17 +36,17 @@ internal sealed class CounterValue : SnmpValue
         long rest = Value;
         do
         {
-            content.eg((byte)rest);
+            content.Prepend((byte)rest);
             rest >>= 8;
-        } while (rest != ((content.eh(0) & SnmpValue.na) == 0 ? 0 : -1));
+        } while (rest != ((content.GetByte(0) & SnmpValue.HighBit) == 0 ? 0 : -1));
         SnmpValue.Wrap(buffer, tag, content);
     }
 
     public static CounterValue Decode(byte[] data, ref int pos)
     {
         int length;
-        byte tag = SnmpValue.nf(data, ref pos, out length);
-        long value = tag == Integer && length > 0 && (data[pos] & SnmpValue.na) != 0 ? -1 : 0;
+        byte tag = SnmpValue.ReadHeader(data, ref pos, out length);
+        long value = tag == Integer && length > 0 && (data[pos] & SnmpValue.HighBit) != 0 ? -1 : 0;
         for (int i = 0; i < length; ++i)
             value = (value << 8) | data[pos++];
         return new CounterValue(tag, value);

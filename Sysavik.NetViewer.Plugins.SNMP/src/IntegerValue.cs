@@ -17,7 +17,7 @@ internal sealed class IntegerValue : SnmpValue
 
     public override byte GetTag()
     {
-        return ReportOids.lu;
+        return ReportOids.Counter64Tag;
     }
 
     public ulong GetValue()
@@ -39,23 +39,23 @@ internal sealed class IntegerValue : SnmpValue
         // skip leading 0
         for (int i = workArea.Length - 1; i >= 0; --i)
         {
-            if (workArea[i] != 0 || content.dy() > 0)
-                content.ee(workArea[i]);
+            if (workArea[i] != 0 || content.GetLength() > 0)
+                content.Append(workArea[i]);
         }
         // Zero leaves nothing after stripping, so a single 0 byte is written to keep the content
         // non-empty.
-        if (content.dy() == 0)
-            content.ee((byte)(0));
+        if (content.GetLength() == 0)
+            content.Append(0);
 
-        SnmpValue.ne(buffer, GetTag(), content.dy());
-        buffer.ed((byte[])content);
+        SnmpValue.WriteHeader(buffer, GetTag(), content.GetLength());
+        buffer.Append((byte[])content);
     }
 
     public static IntegerValue Decode(byte[] data, ref int pos)
     {
         int length;
-        byte typeCode = SnmpValue.nf(data, ref pos, out length);
-        if (typeCode != ReportOids.lu)
+        byte typeCode = SnmpValue.ReadHeader(data, ref pos, out length);
+        if (typeCode != ReportOids.Counter64Tag)
             throw new AsnDecodeException(ResourceStrings.DecodeString(-1927009303));
         // A declared length longer than the remaining data is rejected before any byte is read.
         if (data.Length - pos < length)

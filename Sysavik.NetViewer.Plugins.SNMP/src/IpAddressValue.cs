@@ -5,9 +5,8 @@ internal sealed partial class IpAddressValue : OctetStringValue {
 
 
 
-    [System.Runtime.CompilerServices.SpecialName]
     public override byte Kind() {
-        return ReportOids.lo;
+        return ReportOids.IpAddressTag;
     }
 
 
@@ -18,10 +17,10 @@ internal sealed partial class IpAddressValue : OctetStringValue {
 
     public override string ToString() {
         string s;
-        if (oi == null) {
+        if (Value == null) {
             s = String.Empty;
         } else {
-            IPAddress addr = new IPAddress(oi);
+            IPAddress addr = new IPAddress(Value);
 
             s = addr.ToString();
         }
@@ -44,7 +43,7 @@ internal sealed partial class IpAddressValue : OctetStringValue {
         if (obj.GetType() != typeof(IpAddressValue)) {
             return false;
         }
-        return oo((IpAddressValue)obj);
+        return ValueEquals((IpAddressValue)obj);
     }
 
 
@@ -55,28 +54,28 @@ internal sealed partial class IpAddressValue : OctetStringValue {
     /// Any tag other than the IP-address tag throws.
     /// </summary>
     public static IpAddressValue Deserialize(byte [] data, ref int idx) {
-        int _len;
-        byte _type = SnmpValue.nf(data, ref idx, out _len);
-        if (_type != ReportOids.lo) {
-            throw new af(ResourceStrings.DecodeString(-1927009303));
+        int length;
+        byte tag = SnmpValue.ReadHeader(data, ref idx, out length);
+        if (tag != ReportOids.IpAddressTag) {
+            throw new AsnTypeException(ResourceStrings.DecodeString(-1927009303));
         }
 
         // Checks that the stated length fits in the remaining buffer before copying, so a
         // truncated packet fails here instead of inside BlockCopy.
-        if (data.Length - idx < _len) {
+        if (data.Length - idx < length) {
             throw new OverflowException(ResourceStrings.DecodeString(-1927009592));
         }
 
-        byte[] _data;
+        byte[] bytes;
         // A zero-length value is stored as null, so ToString prints it as an empty string.
-        if (_len == 0) {
-            _data = null;
+        if (length == 0) {
+            bytes = null;
         } else {
-            _data = new byte[_len];
-            Buffer.BlockCopy(data, idx, _data, 0, _len);
-            idx += _len;
+            bytes = new byte[length];
+            Buffer.BlockCopy(data, idx, bytes, 0, length);
+            idx += length;
         }
 
-        return new IpAddressValue(_data);
+        return new IpAddressValue(bytes);
     }
 }

@@ -85,25 +85,25 @@ internal sealed class MessageFlags : SnmpValue
 
     public static MessageFlags Decode(byte[] data, ref int pos)
     {
-        MessageFlags bd = new MessageFlags();
-        bd.Authentication = false;
-        bd.Privacy = false;
-        bd.Reportable = false;
-        OctetStringValue flags = OctetStringValue.op(data, ref pos);
+        MessageFlags result = new MessageFlags();
+        result.Authentication = false;
+        result.Privacy = false;
+        result.Reportable = false;
+        OctetStringValue flags = OctetStringValue.Decode(data, ref pos);
         // Only the three known bits are tested; any other bits in the flags byte are ignored. When
         // this check fails, decoding throws instead of returning all-false flags.
-        if (flags.oj() > 0)
+        if (flags.GetLength() > 0)
         {
-            if ((flags.ol(0) & AuthFlag) != 0)
-                bd.Authentication = true;
-            if ((flags.ol(0) & PrivacyFlag) != 0)
-                bd.Privacy = true;
-            if ((flags.ol(0) & ReportableFlag) != 0)
-                bd.Reportable = true;
+            if ((flags.GetByte(0) & AuthFlag) != 0)
+                result.Authentication = true;
+            if ((flags.GetByte(0) & PrivacyFlag) != 0)
+                result.Privacy = true;
+            if ((flags.GetByte(0) & ReportableFlag) != 0)
+                result.Reportable = true;
         }
         else
             throw new AsnFormatException(ResourceStrings.DecodeString(-1927005285));
-        return bd;
+        return result;
     }
 
     public override string ToString()

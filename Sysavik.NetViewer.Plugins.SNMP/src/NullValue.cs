@@ -34,13 +34,13 @@ internal sealed class NullValue : SnmpValue
 
     public override void Encode(SecurityContext buffer)
     {
-        SnmpValue.ne(buffer, tag, 0);
+        SnmpValue.WriteHeader(buffer, tag, 0);
     }
 
     public static NullValue Decode(byte[] data, ref int pos)
     {
         int length;
-        byte tag = SnmpValue.nf(data, ref pos, out length);
+        byte tag = SnmpValue.ReadHeader(data, ref pos, out length);
         pos += length;
         return new NullValue(tag);
     }

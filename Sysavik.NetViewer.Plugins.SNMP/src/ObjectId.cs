@@ -30,14 +30,14 @@ internal sealed class ObjectId : SnmpValue
         return string.Join(".", arcs);
     }
 
-    public bool gy(ObjectId other)
+    public bool ValueEquals(ObjectId other)
     {
         return other != null && arcs.SequenceEqual(other.arcs);
     }
 
     public override bool Equals(object obj)
     {
-        return gy(obj as ObjectId);
+        return ValueEquals(obj as ObjectId);
     }
 
     public override int GetHashCode()
@@ -58,9 +58,9 @@ internal sealed class ObjectId : SnmpValue
             for (int shift = 28; shift > 0; shift -= 7)
             {
                 if ((arc >> shift) != 0)
-                    content.ee((byte)(SnmpValue.na | (arc >> shift) & 0x7F));
+                    content.Append((byte)(SnmpValue.HighBit | (arc >> shift) & 0x7F));
             }
-            content.ee((byte)(arc & 0x7F));
+            content.Append((byte)(arc & 0x7F));
         }
         SnmpValue.Wrap(buffer, GetTag(), content);
     }
@@ -68,7 +68,7 @@ internal sealed class ObjectId : SnmpValue
     public static ObjectId Decode(byte[] data, ref int pos)
     {
         int length;
-        if (SnmpValue.nf(data, ref pos, out length) != 0x06)
+        if (SnmpValue.ReadHeader(data, ref pos, out length) != 0x06)
             throw new AsnDecodeException("Object identifier expected");
         List<uint> arcs = new List<uint>();
         int end = pos + length;
@@ -80,7 +80,7 @@ internal sealed class ObjectId : SnmpValue
             {
                 b = data[pos++];
                 arc = (arc << 7) | (uint)(b & 0x7F);
-            } while ((b & SnmpValue.na) != 0);
+            } while ((b & SnmpValue.HighBit) != 0);
             if (arcs.Count == 0)
             {
                 uint first = Math.Min(arc / 40, 2);

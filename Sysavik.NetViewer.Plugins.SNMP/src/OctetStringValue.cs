@@ -9,7 +9,7 @@ using System.Text;
 /// </summary>
 internal class OctetStringValue : SnmpValue
 {
-    public readonly byte[] oi;
+    public readonly byte[] Value;
 
     public OctetStringValue(byte value)
         : this(new[] { value })
@@ -17,7 +17,7 @@ internal class OctetStringValue : SnmpValue
 
     public OctetStringValue(byte[] value)
     {
-        oi = value;
+        Value = value;
     }
 
     public virtual byte Kind()
@@ -30,32 +30,32 @@ internal class OctetStringValue : SnmpValue
         return Kind();
     }
 
-    public int oj()
+    public int GetLength()
     {
-        return oi == null ? 0 : oi.Length;
+        return Value == null ? 0 : Value.Length;
     }
 
-    public byte ol(int index)
+    public byte GetByte(int index)
     {
-        return oi[index];
+        return Value[index];
     }
 
-    public bool oo(OctetStringValue other)
+    public bool ValueEquals(OctetStringValue other)
     {
-        return other != null && (oi ?? new byte[0]).SequenceEqual(other.oi ?? new byte[0]);
+        return other != null && (Value ?? new byte[0]).SequenceEqual(other.Value ?? new byte[0]);
     }
 
     public override void Encode(SecurityContext buffer)
     {
-        SnmpValue.ne(buffer, GetTag(), oj());
-        if (oi != null)
-            buffer.ed(oi);
+        SnmpValue.WriteHeader(buffer, GetTag(), GetLength());
+        if (Value != null)
+            buffer.Append(Value);
     }
 
-    public static OctetStringValue op(byte[] data, ref int pos)
+    public static OctetStringValue Decode(byte[] data, ref int pos)
     {
         int length;
-        if (SnmpValue.nf(data, ref pos, out length) != 0x04)
+        if (SnmpValue.ReadHeader(data, ref pos, out length) != 0x04)
             throw new AsnDecodeException("Octet string expected");
         byte[] bytes = new byte[length];
         Buffer.BlockCopy(data, pos, bytes, 0, length);
@@ -68,10 +68,10 @@ internal class OctetStringValue : SnmpValue
     /// </summary>
     public override string ToString()
     {
-        if (oi == null)
+        if (Value == null)
             return string.Empty;
-        if (oi.Any(b => b < 0x20 && b != '\t' && b != '\r' && b != '\n'))
-            return BitConverter.ToString(oi).Replace('-', ' ');
-        return Encoding.UTF8.GetString(oi);
+        if (Value.Any(b => b < 0x20 && b != '\t' && b != '\r' && b != '\n'))
+            return BitConverter.ToString(Value).Replace('-', ' ');
+        return Encoding.UTF8.GetString(Value);
     }
 }

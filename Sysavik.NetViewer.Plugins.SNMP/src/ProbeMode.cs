@@ -5,6 +5,6 @@
 /// </summary>
 internal enum ProbeMode
 {
-    Nosecurity,
-    V1
+    Discovery,
+    Request
 }

@@ -5,10 +5,10 @@
 /// </summary>
 internal static class ReportOids
 {
-    public const byte lj = 0x43; // TimeTicks
-    public const byte lu = 0x46; // Counter64
-    public const byte lo = 0x40; // IpAddress
-    public const byte ly = 0x30; // SEQUENCE
+    public const byte TimeTicksTag = 0x43; // TimeTicks
+    public const byte Counter64Tag = 0x46; // Counter64
+    public const byte IpAddressTag = 0x40; // IpAddress
+    public const byte SequenceTag = 0x30; // SEQUENCE
 
     public static readonly ObjectId usmStatsUnsupportedSecLevels = new ObjectId("1.3.6.1.6.3.15.1.1.1.0");
     public static readonly ObjectId usmStatsNotInTimeWindows = new ObjectId("1.3.6.1.6.3.15.1.1.2.0");
@@ -21,5 +21,5 @@ internal static class ReportOids
     /// <summary>
     /// The report an agent answers a discovery request with.
     /// </summary>
-    public static readonly ObjectId unsupportedSecurityLevel = usmStatsUnknownEngineIDs;
+    public static readonly ObjectId discoveryReport = usmStatsUnknownEngineIDs;
 }

@@ -15,8 +15,8 @@ internal static class w
     {
         SecurityContext joined = new SecurityContext();
         if (prefix != null)
-            joined.ed(prefix);
-        joined.ed(data);
+            joined.Append(prefix);
+        joined.Append(data);
         return (byte[])joined;
     }
 }

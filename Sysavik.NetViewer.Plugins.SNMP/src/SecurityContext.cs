@@ -10,27 +10,27 @@ internal sealed class SecurityContext
 {
     private readonly List<byte> bytes = new List<byte>();
 
-    public int dy()
+    public int GetLength()
     {
         return bytes.Count;
     }
 
-    public void ee(byte value)
+    public void Append(byte value)
     {
         bytes.Add(value);
     }
 
-    public void ed(byte[] data)
+    public void Append(byte[] data)
     {
         bytes.AddRange(data);
     }
 
-    public void eg(byte value)
+    public void Prepend(byte value)
     {
         bytes.Insert(0, value);
     }
 
-    public byte eh(int index)
+    public byte GetByte(int index)
     {
         return bytes[index];
     }

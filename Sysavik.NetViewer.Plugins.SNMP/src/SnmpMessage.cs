@@ -47,16 +47,16 @@ internal class SnmpV1Message : SnmpMessage
         new OctetStringValue(community).Encode(content);
         Pdu.Encode(content);
         SecurityContext message = new SecurityContext();
-        SnmpValue.Wrap(message, ReportOids.ly, content);
+        SnmpValue.Wrap(message, ReportOids.SequenceTag, content);
         return (byte[])message;
     }
 
     public override void Decode(byte[] data, int offset)
     {
         int pos = offset, length;
-        SnmpValue.nf(data, ref pos, out length);
+        SnmpValue.ReadHeader(data, ref pos, out length);
         Version = (SnmpVersion)CounterValue.Decode(data, ref pos).Value;
-        community = OctetStringValue.op(data, ref pos).oi;
+        community = OctetStringValue.Decode(data, ref pos).Value;
         Pdu.Decode(data, ref pos);
     }
 }

@@ -43,7 +43,7 @@ internal sealed class SnmpPdu : IEnumerable<VarBind>
     public void Decode(byte[] data, ref int pos)
     {
         int length;
-        PduType = (PduType)SnmpValue.nf(data, ref pos, out length);
+        PduType = (PduType)SnmpValue.ReadHeader(data, ref pos, out length);
         RequestId = (int)CounterValue.Decode(data, ref pos).Value;
         ErrorStatus = (int)CounterValue.Decode(data, ref pos).Value;
         errorIndex = (int)CounterValue.Decode(data, ref pos).Value;

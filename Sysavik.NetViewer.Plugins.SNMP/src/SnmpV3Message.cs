@@ -92,7 +92,7 @@ internal sealed class SnmpV3Message : SnmpMessage
         new OctetStringValue(new byte[0]).Encode(scoped);
         Pdu.Encode(scoped);
         SecurityContext data = new SecurityContext();
-        SnmpValue.Wrap(data, ReportOids.ly, scoped);
+        SnmpValue.Wrap(data, ReportOids.SequenceTag, scoped);
 
         byte[] privParams = new byte[0];
         if (cipher != null)
@@ -119,7 +119,7 @@ internal sealed class SnmpV3Message : SnmpMessage
         new OctetStringValue(authParams).Encode(usm);
         new OctetStringValue(privParams).Encode(usm);
         SecurityContext usmSequence = new SecurityContext();
-        SnmpValue.Wrap(usmSequence, ReportOids.ly, usm);
+        SnmpValue.Wrap(usmSequence, ReportOids.SequenceTag, usm);
 
         SecurityContext header = new SecurityContext();
         new CounterValue(CounterValue.Integer, Pdu.RequestId).Encode(header);
@@ -129,11 +129,11 @@ internal sealed class SnmpV3Message : SnmpMessage
 
         SecurityContext content = new SecurityContext();
         new CounterValue(CounterValue.Integer, (int)Version).Encode(content);
-        SnmpValue.Wrap(content, ReportOids.ly, header);
+        SnmpValue.Wrap(content, ReportOids.SequenceTag, header);
         SnmpValue.Wrap(content, 0x04, usmSequence);
-        content.ed((byte[])data);
+        content.Append((byte[])data);
         SecurityContext message = new SecurityContext();
-        SnmpValue.Wrap(message, ReportOids.ly, content);
+        SnmpValue.Wrap(message, ReportOids.SequenceTag, content);
         return (byte[])message;
     }
 
@@ -144,23 +144,23 @@ internal sealed class SnmpV3Message : SnmpMessage
     public override void Decode(byte[] data, int offset)
     {
         int pos = offset, length;
-        SnmpValue.nf(data, ref pos, out length);
+        SnmpValue.ReadHeader(data, ref pos, out length);
         int end = pos + length;
         Version = (SnmpVersion)CounterValue.Decode(data, ref pos).Value;
-        SnmpValue.nf(data, ref pos, out length);
+        SnmpValue.ReadHeader(data, ref pos, out length);
         CounterValue.Decode(data, ref pos);
         CounterValue.Decode(data, ref pos);
         MessageFlags received = MessageFlags.Decode(data, ref pos);
         CounterValue.Decode(data, ref pos);
-        SnmpValue.nf(data, ref pos, out length);
-        SnmpValue.nf(data, ref pos, out length);
-        Engine.EngineID = OctetStringValue.op(data, ref pos).oi;
+        SnmpValue.ReadHeader(data, ref pos, out length);
+        SnmpValue.ReadHeader(data, ref pos, out length);
+        Engine.EngineID = OctetStringValue.Decode(data, ref pos).Value;
         Engine.EngineBoots = (int)CounterValue.Decode(data, ref pos).Value;
         Engine.EngineTime = (int)CounterValue.Decode(data, ref pos).Value;
-        OctetStringValue.op(data, ref pos);
-        byte[] authParams = OctetStringValue.op(data, ref pos).oi;
+        OctetStringValue.Decode(data, ref pos);
+        byte[] authParams = OctetStringValue.Decode(data, ref pos).Value;
         int authEnd = pos;
-        byte[] privParams = OctetStringValue.op(data, ref pos).oi;
+        byte[] privParams = OctetStringValue.Decode(data, ref pos).Value;
 
         if (received.GetAuthentication())
         {
@@ -168,20 +168,20 @@ internal sealed class SnmpV3Message : SnmpMessage
             Buffer.BlockCopy(data, offset, whole, 0, whole.Length);
             Array.Clear(whole, authEnd - offset - authParams.Length, authParams.Length);
             SecurityContext context = new SecurityContext();
-            context.ed(whole);
+            context.Append(whole);
             if (!authenticator.VerifyHmac(authParams, authPassword, Engine.EngineID, context))
                 throw new AsnDecodeException("Message digest does not match");
         }
         if (received.GetPrivacy())
         {
-            byte[] encrypted = OctetStringValue.op(data, ref pos).oi;
+            byte[] encrypted = OctetStringValue.Decode(data, ref pos).Value;
             byte[] key = cipher.DeriveKey(privacyPassword, Engine.EngineID, authenticator);
             data = cipher.Decrypt(encrypted, 0, encrypted.Length, key, Engine.EngineBoots, Engine.EngineTime, privParams);
             pos = 0;
         }
-        SnmpValue.nf(data, ref pos, out length);
-        ContextEngineID = OctetStringValue.op(data, ref pos).oi;
-        OctetStringValue.op(data, ref pos);
+        SnmpValue.ReadHeader(data, ref pos, out length);
+        ContextEngineID = OctetStringValue.Decode(data, ref pos).Value;
+        OctetStringValue.Decode(data, ref pos);
         Pdu.Decode(data, ref pos);
     }
 }

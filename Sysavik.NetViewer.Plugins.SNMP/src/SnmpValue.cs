@@ -8,7 +8,7 @@ internal abstract class SnmpValue
     /// <summary>
     /// High bit: a long-form length byte, a base-128 continuation, or a negative first byte.
     /// </summary>
-    public const byte na = 0x80;
+    public const byte HighBit = 0x80;
 
     public abstract byte GetTag();
 
@@ -17,29 +17,29 @@ internal abstract class SnmpValue
     /// <summary>
     /// Lengths below 128 take one byte; longer ones 0x80 plus the count of the bytes that follow.
     /// </summary>
-    public static void ne(SecurityContext buffer, byte tag, int length)
+    public static void WriteHeader(SecurityContext buffer, byte tag, int length)
     {
-        buffer.ee(tag);
-        if (length < na)
+        buffer.Append(tag);
+        if (length < HighBit)
         {
-            buffer.ee((byte)length);
+            buffer.Append((byte)length);
             return;
         }
         SecurityContext bytes = new SecurityContext();
         for (int rest = length; rest > 0; rest >>= 8)
-            bytes.eg((byte)rest);
-        buffer.ee((byte)(na | bytes.dy()));
-        buffer.ed((byte[])bytes);
+            bytes.Prepend((byte)rest);
+        buffer.Append((byte)(HighBit | bytes.GetLength()));
+        buffer.Append((byte[])bytes);
     }
 
     /// <summary>
     /// Reads a tag and its length, leaving pos at the content.
     /// </summary>
-    public static byte nf(byte[] data, ref int pos, out int length)
+    public static byte ReadHeader(byte[] data, ref int pos, out int length)
     {
         byte tag = data[pos++];
         length = data[pos++];
-        if ((length & na) != 0)
+        if ((length & HighBit) != 0)
         {
             int count = length & 0x7F;
             length = 0;
@@ -54,7 +54,7 @@ internal abstract class SnmpValue
     /// </summary>
     public static void Wrap(SecurityContext buffer, byte tag, SecurityContext content)
     {
-        ne(buffer, tag, content.dy());
-        buffer.ed((byte[])content);
+        WriteHeader(buffer, tag, content.GetLength());
+        buffer.Append((byte[])content);
     }
 }

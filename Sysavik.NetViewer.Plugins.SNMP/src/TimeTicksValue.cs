@@ -17,7 +17,7 @@ internal sealed partial class TimeTicksValue : SnmpValue
 
     public override byte GetTag()
     {
-        return ReportOids.lj;
+        return ReportOids.TimeTicksTag;
     }
 
     public int GetValue()
@@ -44,45 +44,45 @@ internal sealed partial class TimeTicksValue : SnmpValue
             {
                 // Redundant leading 0xFF bytes are dropped, so -129 (FF FF FF 7F) keeps only 7F
                 // before the sign byte is restored.
-                if (content.dy() > 0 || workArea[i] != 0xFF)
-                    content.ee(workArea[i]);
+                if (content.GetLength() > 0 || workArea[i] != 0xFF)
+                    content.Append(workArea[i]);
             }
-            if (content.dy() == 0)
-                content.ee(0xFF);
+            if (content.GetLength() == 0)
+                content.Append(0xFF);
             // A negative value must start with a byte whose high bit is set, so -129 becomes FF 7F
             // and -1 stays a single FF.
-            if ((content.eh(0) & 0x80) == 0) // high bit clear, add an extra leading 0xFF
-                content.eg(0xFF);
+            if ((content.GetByte(0) & SnmpValue.HighBit) == 0) // high bit clear, add an extra leading 0xFF
+                content.Prepend(0xFF);
         }
         else if (value == 0)
-            content.ee((byte)(0));
+            content.Append(0);
         else
         {
             // skip leading 0
             for (int i = 3; i >= 0; --i)
             {
-                if (workArea[i] != 0 || content.dy() > 0)
-                    content.ee(workArea[i]);
+                if (workArea[i] != 0 || content.GetLength() > 0)
+                    content.Append(workArea[i]);
             }
-            if (content.dy() == 0)
-                content.ee((byte)(0));
-            else if ((content.eh(0) & 0x80) != 0) // high bit set, add an extra leading 0 byte
+            if (content.GetLength() == 0)
+                content.Append(0);
+            else if ((content.GetByte(0) & SnmpValue.HighBit) != 0) // high bit set, add an extra leading 0 byte
             {
-                content.eg((byte)(0));
+                content.Prepend(0);
             }
         }
-        if (content.dy() > 1 && content.eh(0) == 0xFF && (content.eh(1) & 0x80) != 0)
-            content.eg((byte)(0));
+        if (content.GetLength() > 1 && content.GetByte(0) == 0xFF && (content.GetByte(1) & SnmpValue.HighBit) != 0)
+            content.Prepend(0);
 
-        SnmpValue.ne(buffer, GetTag(), content.dy());
-        buffer.ed((byte[])content);
+        SnmpValue.WriteHeader(buffer, GetTag(), content.GetLength());
+        buffer.Append((byte[])content);
     }
 
     public static TimeTicksValue Decode(byte[] data, ref int pos)
     {
         int length;
-        byte typeCode = SnmpValue.nf(data, ref pos, out length);
-        if (typeCode != ReportOids.lj)
+        byte typeCode = SnmpValue.ReadHeader(data, ref pos, out length);
+        if (typeCode != ReportOids.TimeTicksTag)
             throw new AsnDecodeException(ResourceStrings.DecodeString(-1927009746));
         // A declared length longer than the remaining data is rejected before any byte is read.
         if (data.Length - pos < length)
@@ -91,9 +91,9 @@ internal sealed partial class TimeTicksValue : SnmpValue
         // Five bytes allow four value bytes plus one leading pad byte.
         if (length > 5)
             throw new OverflowException(ResourceStrings.DecodeString(-1927009776));
-        if ((data[pos] & SnmpValue.na) != 0)
+        if ((data[pos] & SnmpValue.HighBit) != 0)
             neg = true;
-        if (data[pos] == 0x80 && length > 2 && data[pos + 1] == 0xFF && (data[pos + 2] & 0x80) != 0)
+        if (data[pos] == 0x80 && length > 2 && data[pos + 1] == 0xFF && (data[pos + 2] & SnmpValue.HighBit) != 0)
         {
             ++pos;
             --length;

@@ -18,12 +18,7 @@ internal sealed class VarBind
         this.value = value;
     }
 
-    public ObjectId GetTypeID()
-    {
-        return id;
-    }
-
-    public ObjectId nt()
+    public ObjectId GetOid()
     {
         return id;
     }
@@ -38,13 +33,13 @@ internal sealed class VarBind
         SecurityContext content = new SecurityContext();
         id.Encode(content);
         value.Encode(content);
-        SnmpValue.Wrap(buffer, ReportOids.ly, content);
+        SnmpValue.Wrap(buffer, ReportOids.SequenceTag, content);
     }
 
-    public static VarBind nu(byte[] data, ref int pos)
+    public static VarBind Decode(byte[] data, ref int pos)
     {
         int length;
-        if (SnmpValue.nf(data, ref pos, out length) != ReportOids.ly)
+        if (SnmpValue.ReadHeader(data, ref pos, out length) != ReportOids.SequenceTag)
             throw new AsnDecodeException("Variable binding expected");
         ObjectId id = ObjectId.Decode(data, ref pos);
         return new VarBind(id, DecodeValue(data, ref pos));
@@ -55,18 +50,18 @@ internal sealed class VarBind
         switch (data[pos])
         {
             case 0x04:
-                return OctetStringValue.op(data, ref pos);
+                return OctetStringValue.Decode(data, ref pos);
             case 0x06:
                 return ObjectId.Decode(data, ref pos);
             case CounterValue.Integer:
             case 0x41:
             case 0x42:
                 return CounterValue.Decode(data, ref pos);
-            case ReportOids.lo:
+            case ReportOids.IpAddressTag:
                 return IpAddressValue.Deserialize(data, ref pos);
-            case ReportOids.lj:
+            case ReportOids.TimeTicksTag:
                 return TimeTicksValue.Decode(data, ref pos);
-            case ReportOids.lu:
+            case ReportOids.Counter64Tag:
                 return IntegerValue.Decode(data, ref pos);
             case 0x05:
             case 0x80:

@@ -21,7 +21,7 @@ internal sealed class VarBindList : SnmpValue, IEnumerable<VarBind>
 
     public override byte GetTag()
     {
-        return ReportOids.ly;
+        return ReportOids.SequenceTag;
     }
 
     public int GetCount()
@@ -92,7 +92,7 @@ internal sealed class VarBindList : SnmpValue, IEnumerable<VarBind>
             return false;
         foreach (VarBind item in variables)
         {
-            if (item.nt().gy(id))
+            if (item.GetOid().ValueEquals(id))
                 return true;
         }
         return false;
@@ -118,29 +118,27 @@ internal sealed class VarBindList : SnmpValue, IEnumerable<VarBind>
     /// </summary>
     public override void Encode(SecurityContext buffer)
     {
-        VarBind temp = null;
         SecurityContext vars = new SecurityContext();
         foreach (VarBind item in variables)
         {
-            temp = item;
-            temp.Encode(vars);
+            item.Encode(vars);
         }
-        SnmpValue.ne(buffer, GetTag(), vars.dy());
-        buffer.ed((byte[])vars);
+        SnmpValue.WriteHeader(buffer, GetTag(), vars.GetLength());
+        buffer.Append((byte[])vars);
     }
 
     public static VarBindList Decode(byte[] data, ref int pos)
     {
         int length;
-        byte typeCode = SnmpValue.nf(data, ref pos, out length);
-        if (typeCode != ReportOids.ly)
+        byte typeCode = SnmpValue.ReadHeader(data, ref pos, out length);
+        if (typeCode != ReportOids.SequenceTag)
             throw new AsnDecodeException(ResourceStrings.DecodeString(-1927009244));
 
         VarBindList vars = new VarBindList();
         int orig = pos;
         while (length > 0)
         {
-            VarBind var = VarBind.nu(data, ref pos);
+            VarBind var = VarBind.Decode(data, ref pos);
             // Length shrinks by the bytes each binding consumed, so a length of 20 holding
             // bindings of 12 and 8 bytes yields two entries. A binding that runs past the declared
             // length drives it negative and ends the loop without error; a length of 0 gives an

@@ -25,7 +25,7 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 		/// Holds the decoded discovery reply; null until stage 1 of a v3 scan is answered, and
 		/// CreateSnmpPacket reads its engine values.
 		/// </summary>
-		private volatile SnmpV3Message snmpPacket;
+		private volatile SnmpV3Message discoveryReply;
 
 		public SnmpScanner(string address, SnmpOptions options, ScanCompletedCallback callback, object userObject)
 			: base(address, options, callback, userObject)
@@ -43,11 +43,11 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 				// if a v3 scan, we first send a get request with no security to retrieve security information.
 				if (snmpOptions.Version == SnmpVersion.SNMPv3)
 				{
-					SnmpDataSourcePacketPdu(ProbeMode.Nosecurity);
+					SendRequest(ProbeMode.Discovery);
 				}
 				else
 				{
-					SnmpDataSourcePacketPdu(ProbeMode.V1);
+					SendRequest(ProbeMode.Request);
 				}
 			}
 		}
@@ -56,14 +56,14 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 		/// Builds and sends one request; packet being non-null marks a request in flight, which
 		/// Tick and OnPacketReceived both test.
 		/// </summary>
-		private void SnmpDataSourcePacketPdu(ProbeMode pt)
+		private void SendRequest(ProbeMode mode)
 		{
-			byte[] dataPtk;
+			byte[] data;
 
 			try
 			{
 				// Build the packet.
-				dataPtk = SnmpPacketPdu(pt);
+				data = EncodeRequest(mode);
 			}
 			catch (Exception ex)
 			{
@@ -76,7 +76,7 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 				// Send the datagram to the remote host.
 				UdpTransfer transfer = UdpTransferFactory.GetTransfer(0);
 				// Stopwatch starts after Send, so measured time excludes building the packet.
-				packet = transfer.Send(dataPtk, ipAddress, 161, true, OnPacketReceived);
+				packet = transfer.Send(data, ipAddress, 161, true, OnPacketReceived);
 				stopWatch = Stopwatch.StartNew();
 			}
 			catch (SocketException se)
@@ -86,7 +86,7 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 			}
 			catch (Exception ex)
 			{
-				OnError(0, ex);
+				OnError(UnknownError, ex);
 			}
 		}
 
@@ -94,31 +94,31 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 		/// Discovery mode sends a bare v3 message with no OIDs; otherwise every configured OID is
 		/// bound with the configured PDU type.
 		/// </summary>
-		private byte[] SnmpPacketPdu(ProbeMode data)
+		private byte[] EncodeRequest(ProbeMode mode)
 		{
-			SnmpMessage packet;
+			SnmpMessage message;
 
-			if (data == ProbeMode.Nosecurity)
+			if (mode == ProbeMode.Discovery)
 			{
-				packet = SnmpV3Message.CreateDiscovery();
+				message = SnmpV3Message.CreateDiscovery();
 			}
 			else
 			{
-				packet = CreateSnmpPacket();
+				message = CreateSnmpPacket();
 
 				foreach (string oid in snmpOptions.OidList)
 				{
-					packet.Pdu.VariableBinding.AddOidText(oid);
+					message.Pdu.VariableBinding.AddOidText(oid);
 				}
-				packet.Pdu.PduType = snmpOptions.PduType;
+				message.Pdu.PduType = snmpOptions.PduType;
 			}
 
-			return packet.EncodePacket();
+			return message.EncodePacket();
 		}
 
 		/// <summary>
-		/// For v3 this needs snmpPacket already decoded, else copying the engine fields throws; the
-		/// discovery step guarantees that order.
+		/// For v3 this needs discoveryReply already decoded, else copying the engine fields throws;
+		/// the discovery step guarantees that order.
 		/// </summary>
 		private SnmpMessage CreateSnmpPacket()
 		{
@@ -163,12 +163,12 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 					}
 
 					// Engine
-					message.Engine.EngineID = snmpPacket.Engine.EngineID;
+					message.Engine.EngineID = discoveryReply.Engine.EngineID;
 					// Boots and time are copied from the discovery reply so the agent accepts the
 					// request inside its time window.
-					message.Engine.EngineBoots = snmpPacket.Engine.EngineBoots;
-					message.Engine.EngineTime = snmpPacket.Engine.EngineTime;
-					message.ContextEngineID = snmpPacket.ContextEngineID;
+					message.Engine.EngineBoots = discoveryReply.Engine.EngineBoots;
+					message.Engine.EngineTime = discoveryReply.Engine.EngineTime;
+					message.ContextEngineID = discoveryReply.ContextEngineID;
 
 					return message;
 
@@ -210,17 +210,17 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 						}
 						else
 						{
-							OnError(0, error);
+							OnError(UnknownError, error);
 							return;
 						}
 					}
 
 					// stage 1 (v3 only)
-					if (snmpOptions.Version == SnmpVersion.SNMPv3 && snmpPacket == null)
+					if (snmpOptions.Version == SnmpVersion.SNMPv3 && discoveryReply == null)
 					{
-						snmpPacket = SnmpV3Message.CreateDiscovery();
-						snmpPacket.Decode(data, offset);
-						SnmpDataSourcePacketPage2();
+						discoveryReply = SnmpV3Message.CreateDiscovery();
+						discoveryReply.Decode(data, offset);
+						OnDiscoveryReply();
 						return;
 					}
 
@@ -232,10 +232,10 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 						time = stopWatch.ElapsedMilliseconds;
 					}
 
-					SnmpMessage pdu = CreateSnmpPacket();
-					pdu.Decode(data, offset);
+					SnmpMessage reply = CreateSnmpPacket();
+					reply.Decode(data, offset);
 
-					if (!IsValidResponse(pdu))
+					if (!IsValidResponse(reply))
 						return;
 
 					StringBuilder sb = new StringBuilder();
@@ -243,12 +243,12 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 					if (Options.IsWizard)
 					{
 						// add all the packet info 
-						foreach (VarBind at in pdu.Pdu)
+						foreach (VarBind binding in reply.Pdu)
 						{
 							sb.AppendLine();
-							sb.Append(at.GetTypeID());
+							sb.Append(binding.GetOid());
 							sb.Append(": ");
-							sb.Append(at.GetValue());
+							sb.Append(binding.GetValue());
 						}
 
 						string result = sb.ToString();
@@ -266,13 +266,13 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 						string packetValue = null;
 
 						// add all the packet info 
-						foreach (VarBind at in pdu.Pdu)
+						foreach (VarBind binding in reply.Pdu)
 						{
-							SnmpValue innerval = at.GetValue();
+							SnmpValue bindingValue = binding.GetValue();
 
 							// Time is replaced by the first numeric value, e.g. a TimeTicks of
 							// 5000 ms reports 5000, not the round trip.
-							if (TryGetLongValue(innerval, out value))
+							if (TryGetLongValue(bindingValue, out value))
 							{
 								if (!inactiveMatch && !packetMatch)
 								{
@@ -290,15 +290,15 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 									packetMatch = true;
 								}
 							}
-							else if (packetValue == null && innerval != null)
+							else if (packetValue == null && bindingValue != null)
 							{
-								packetValue = innerval.ToString();
+								packetValue = bindingValue.ToString();
 							}
 							sb.AppendLine();
 							sb.Append("OID: ");
-							sb.Append(at.GetTypeID());
+							sb.Append(binding.GetOid());
 							sb.Append(" value: ");
-							sb.Append(innerval);
+							sb.Append(bindingValue);
 						}
 
 						string result = sb.ToString();
@@ -325,45 +325,45 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 				}
 				catch (Exception ex)
 				{
-					OnError(0, ex);
+					OnError(UnknownError, ex);
 				}
 			}
 		}
 
 		/// <summary>
-		/// Validates the discovery Report; only unsupportedSecurityLevel leads to the real request,
+		/// Validates the discovery Report; only the discovery report leads to the real request,
 		/// anything else ends as an error.
 		/// </summary>
-		private void SnmpDataSourcePacketPage2()
+		private void OnDiscoveryReply()
 		{
-			if (snmpPacket.Version != SnmpVersion.SNMPv3)
+			if (discoveryReply.Version != SnmpVersion.SNMPv3)
 			{
-				OnError(50005, "Internal error, wrong snmp pdu version: " + snmpPacket.Version + ".");
+				OnError(50005, "Internal error, wrong snmp pdu version: " + discoveryReply.Version + ".");
 				return;
 			}
 
-			if (snmpPacket.Pdu.PduType != PduType.Report)
+			if (discoveryReply.Pdu.PduType != PduType.Report)
 			{
-				OnError(50006, "Internal error, wrong snmp pdu type: " + snmpPacket.Pdu.PduType + ".");
+				OnError(50006, "Internal error, wrong snmp pdu type: " + discoveryReply.Pdu.PduType + ".");
 				return;
 			}
 
-			if (snmpPacket.Pdu.VariableBinding.GetCount() == 0)
+			if (discoveryReply.Pdu.VariableBinding.GetCount() == 0)
 			{
 				OnError(50007, string.Empty);
 				return;
 			}
 
-			ObjectId pdu = snmpPacket.Pdu.VariableBinding.GetVarBind(0).GetTypeID();
+			ObjectId oid = discoveryReply.Pdu.VariableBinding.GetVarBind(0).GetOid();
 
-			if (pdu.Equals(ReportOids.unsupportedSecurityLevel))
+			if (oid.Equals(ReportOids.discoveryReport))
 			{
 				// discovery answered, send the actual request with the retrieved engine information
-				SnmpDataSourcePacketPdu(ProbeMode.V1);
+				SendRequest(ProbeMode.Request);
 			}
 			else
 			{
-				IsValidResponse(snmpPacket);
+				IsValidResponse(discoveryReply);
 			}
 		}
 
@@ -371,30 +371,30 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 		/// Maps numeric types to long; octet strings count only if the configured Regex parses a
 		/// number from them.
 		/// </summary>
-		private bool TryGetLongValue(SnmpValue t, out long result)
+		private bool TryGetLongValue(SnmpValue snmpValue, out long result)
 		{
-			TimeTicksValue att = t as TimeTicksValue;
-			if (att != null)
+			TimeTicksValue timeTicks = snmpValue as TimeTicksValue;
+			if (timeTicks != null)
 			{
-				result = att.ElapsedMilliseconds;
+				result = timeTicks.ElapsedMilliseconds;
 				return true;
 			}
-			CounterValue ac64 = t as CounterValue;
-			if (ac64 != null)
+			CounterValue counter = snmpValue as CounterValue;
+			if (counter != null)
 			{
-				result = ac64.Value;
+				result = counter.Value;
 				return true;
 			}
-			IntegerValue ai = t as IntegerValue;
-			if (ai != null)
+			IntegerValue integer = snmpValue as IntegerValue;
+			if (integer != null)
 			{
-				result = Convert.ToInt64(ai.GetValue());
+				result = Convert.ToInt64(integer.GetValue());
 				return true;
 			}
-			OctetStringValue ast = t as OctetStringValue;
-			if (ast != null)
+			OctetStringValue octetString = snmpValue as OctetStringValue;
+			if (octetString != null)
 			{
-				string value = ast.ToString();
+				string value = octetString.ToString();
 				if (ScannerUtils.TryParseLong(value, snmpOptions.Regex, 1.0, out result, out _))
 					return true;
 			}
@@ -414,7 +414,7 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 					stopWatch = null;
 					packet.Cancel();
 					packet = null;
-					OnError(20, string.Empty);
+					OnError(TimeoutError, string.Empty);
 				}
 			}
 		}
@@ -432,7 +432,7 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 					return false;
 				}
 
-				ObjectId oid = snmp.Pdu.VariableBinding.GetVarBind(0).GetTypeID();
+				ObjectId oid = snmp.Pdu.VariableBinding.GetVarBind(0).GetOid();
 
 				if (oid.Equals(ReportOids.unknownSecurityLevel))
 				{
@@ -478,7 +478,7 @@ namespace Sysavik.NetViewer.Plugins.SNMP
 					OnError(50015, string.Empty);
 					return false;
 				}
-				if (oid.Equals(ReportOids.unsupportedSecurityLevel))
+				if (oid.Equals(ReportOids.discoveryReport))
 				{
 					OnError(50016, string.Empty);
 					return false;
