@@ -19,13 +19,13 @@ namespace Sysavik.NetViewer.Plugins.API
         {
             if (string.IsNullOrEmpty(Address))
             {
-                OnError(21, "");
+                OnError(EmptyAddressError, "");
                 return;
             }
 
             if (string.IsNullOrEmpty(Host))
             {
-                OnError(22, "");
+                OnError(InvalidAddressError, "");
                 return;
             }
 
@@ -58,7 +58,7 @@ namespace Sysavik.NetViewer.Plugins.API
             }
             catch (Exception ex)
             {
-                OnError(22, ex);
+                OnError(InvalidAddressError, ex);
             }
         }
 
@@ -76,7 +76,7 @@ namespace Sysavik.NetViewer.Plugins.API
             }
             catch (Exception ex)
             {
-                OnError(22, ex);
+                OnError(InvalidAddressError, ex);
             }
         }
 

@@ -287,7 +287,7 @@ namespace Sysavik.NetViewer.Plugins.API
 
             var re = new Regex(regex);
             var m = re.Match(s);
-            var res = (string)null;
+            string res = null;
             // The last successful group wins. Group 0 is the whole match, so a pattern without
             // capture groups returns the whole match. "(\d+) ms" on "took 15 ms" gives "15".
             foreach (Group g in m.Groups)

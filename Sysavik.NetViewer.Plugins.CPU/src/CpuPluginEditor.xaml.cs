@@ -12,8 +12,8 @@ namespace Sysavik.NetViewer.Plugins.CPU
 
         public void Init(ScannerOptions options)
         {
-            var lOptions = (CpuOptions)options;
-            Period = lOptions.Period;
+            var cpuOptions = (CpuOptions)options;
+            Period = cpuOptions.Period;
         }
 
         public void Apply(ScannerOptions options)

@@ -81,9 +81,9 @@ namespace Sysavik.NetViewer.Plugins.Ext
                 dlg.DefaultExt = "*.exe";
                 if (!string.IsNullOrEmpty(fileName))
                 {
-                    string ffn = ExternalPluginUtils.GetFullFileName(baseDir, fileName);
-                    dlg.InitialDirectory = Path.GetDirectoryName(ffn);
-                    dlg.FileName = ffn;
+                    string fullFileName = ExternalPluginUtils.GetFullFileName(baseDir, fileName);
+                    dlg.InitialDirectory = Path.GetDirectoryName(fullFileName);
+                    dlg.FileName = fullFileName;
                 }
                 else if (!string.IsNullOrEmpty(baseDir))
                     dlg.InitialDirectory = baseDir;

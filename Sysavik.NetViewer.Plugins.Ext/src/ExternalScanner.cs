@@ -75,7 +75,7 @@ namespace Sysavik.NetViewer.Plugins.Ext
             }
             catch (Exception exc)
             {
-                OnError(0, exc);
+                OnError(UnknownError, exc);
             }
         }
 
@@ -126,7 +126,7 @@ namespace Sysavik.NetViewer.Plugins.Ext
                         {/* ignore */}
                         // Kill failures, such as the process having exited meanwhile, are ignored.
                         // The timeout is reported with code 20.
-                        OnError(20, "");
+                        OnError(TimeoutError, "");
                         return;
                     }
                     sw.Stop();

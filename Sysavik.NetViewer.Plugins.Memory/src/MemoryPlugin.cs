@@ -10,7 +10,7 @@ namespace Sysavik.NetViewer.Plugins.Memory
     /// <summary>
     /// The options returned here are what CreateScanner later casts to MemoryOptions.
     /// </summary>
-    public override ScannerOptions LoadOptions(IOptionsLoader loader) => (ScannerOptions) new MemoryOptions(loader);
+    public override ScannerOptions LoadOptions(IOptionsLoader loader) => new MemoryOptions(loader);
 
     public override Scanner CreateScanner(
       string address,
@@ -20,7 +20,7 @@ namespace Sysavik.NetViewer.Plugins.Memory
       object userObject)
     {
       // options must be MemoryOptions, otherwise the cast throws InvalidCastException.
-      return (Scanner) new MemoryScanner(address, login, (MemoryOptions) options, callback, userObject);
+      return new MemoryScanner(address, login, (MemoryOptions) options, callback, userObject);
     }
 
     /// <summary>
@@ -28,8 +28,8 @@ namespace Sysavik.NetViewer.Plugins.Memory
     /// </summary>
     public override IEnumerable<IPluginEditor> GetEditors()
     {
-      yield return (IPluginEditor) new MemoryPluginEditor();
-      yield return (IPluginEditor) new GeneralPluginEditor();
+      yield return new MemoryPluginEditor();
+      yield return new GeneralPluginEditor();
     }
 
     public override bool IsLoginRequired => true;

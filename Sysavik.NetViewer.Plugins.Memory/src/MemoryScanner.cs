@@ -21,7 +21,7 @@ namespace Sysavik.NetViewer.Plugins.Memory
       MemoryOptions options,
       ScanCompletedCallback callback,
       object userObject)
-      : base(address, login, (ScannerOptions) options, callback, userObject)
+      : base(address, login, options, callback, userObject)
     {
     }
 
@@ -34,41 +34,39 @@ namespace Sysavik.NetViewer.Plugins.Memory
       StringBuilder stringBuilder = new StringBuilder();
       // values arrive in query column order: index 0 is FreePhysicalMemory, index 1 is
       // TotalVisibleMemorySize, both in kilobytes.
-      long int64_1 = Convert.ToInt64(values[0].Value);
-      long int64_2 = Convert.ToInt64(values[1].Value);
-      long int64_3 = int64_2 - int64_1;
+      long free = Convert.ToInt64(values[0].Value);
+      long total = Convert.ToInt64(values[1].Value);
+      long used = total - free;
       // The selected measure is kept for DecodeValue, which reports it as the only number.
       switch (((MemoryOptions) this.Options).MemoryMeasure)
       {
         case MemoryMeasure.Used:
-          this.measuredValue = int64_3;
+          this.measuredValue = used;
           break;
         case MemoryMeasure.FreeInPercentage:
           // Integer division truncates, e.g. 3000 free of 8000 total gives 37, not 37.5; a zero
           // total reports 0% free.
-          long num1 = int64_2 > 0L ? 100L * int64_1 / int64_2 : 0L;
-          this.measuredValue = num1;
+          this.measuredValue = total > 0L ? 100L * free / total : 0L;
           break;
         case MemoryMeasure.UsedInPercentage:
           // A zero total reports 100% used, so free and used percentages still add up to 100.
-          long num2 = int64_2 > 0L ? 100L * int64_3 / int64_2 : 100L;
-          this.measuredValue = num2;
+          this.measuredValue = total > 0L ? 100L * used / total : 100L;
           break;
         // Free and any unknown measure report free kilobytes.
         default:
-          this.measuredValue = int64_1;
+          this.measuredValue = free;
           break;
       }
       if (stringBuilder.Length > 0)
         stringBuilder.Append('\n');
       stringBuilder.Append("Free: ");
-      stringBuilder.Append(int64_1);
+      stringBuilder.Append(free);
       stringBuilder.Append(" KB.\n");
       stringBuilder.Append("Used: ");
-      stringBuilder.Append(int64_3);
+      stringBuilder.Append(used);
       stringBuilder.Append(" KB.\n");
       stringBuilder.Append("Total: ");
-      stringBuilder.Append(int64_2);
+      stringBuilder.Append(total);
       stringBuilder.Append(" KB.");
       return stringBuilder.ToString();
     }

@@ -13,9 +13,9 @@ namespace Sysavik.NetViewer.Plugins.PowerShell
 
         public void Init(ScannerOptions options)
         {
-            var pps = (PowerShellOptions)options;
-            edScript.Text = pps.Script;
-			cbUseSSL.Checked = pps.UseSSL;
+            var powerShellOptions = (PowerShellOptions)options;
+            edScript.Text = powerShellOptions.Script;
+			cbUseSSL.Checked = powerShellOptions.UseSSL;
 
 			// Item order must match PowerShellAuth, because the index is cast to and from that
 			// enum here and in Apply.
@@ -26,14 +26,14 @@ namespace Sysavik.NetViewer.Plugins.PowerShell
 			edAuthentication.Items.Add("Kerberos");
 			edAuthentication.Items.Add("Negotiate");
 			edAuthentication.Items.Add("NegotiateWithImplicitCredential");
-			edAuthentication.SelectedIndex = (int)pps.Authentication;
+			edAuthentication.SelectedIndex = (int)powerShellOptions.Authentication;
 
             // An empty Property means "Value from output" (index 0). Any other value selects
             // "Property value".
-            if (!string.IsNullOrEmpty(pps.Property))
+            if (!string.IsNullOrEmpty(powerShellOptions.Property))
             {
                 edMeasure.SelectedIndex = 1;
-                edProperty.Text = pps.Property;
+                edProperty.Text = powerShellOptions.Property;
             }
             else
             {
@@ -46,20 +46,20 @@ namespace Sysavik.NetViewer.Plugins.PowerShell
 
         public void Apply(ScannerOptions options)
         {
-            var pss = (PowerShellOptions)options;
-            pss.Script = edScript.Text;
-			pss.UseSSL = cbUseSSL.Checked;
-			pss.Authentication = (PowerShellAuth)edAuthentication.SelectedIndex;
+            var powerShellOptions = (PowerShellOptions)options;
+            powerShellOptions.Script = edScript.Text;
+			powerShellOptions.UseSSL = cbUseSSL.Checked;
+			powerShellOptions.Authentication = (PowerShellAuth)edAuthentication.SelectedIndex;
 
             if (edMeasure.SelectedIndex != 0)
             {
                 // Trimmed so surrounding spaces do not become part of the name looked up on each
                 // result.
-                pss.Property = edProperty.Text.Trim();
+                powerShellOptions.Property = edProperty.Text.Trim();
             }
             else
             {
-                pss.Property = "";
+                powerShellOptions.Property = "";
             }
         }
 

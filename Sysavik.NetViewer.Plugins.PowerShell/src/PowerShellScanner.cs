@@ -37,7 +37,7 @@ namespace Sysavik.NetViewer.Plugins.PowerShell
 			}
 			catch (Exception x)
 			{
-				OnError(0, x);
+				OnError(UnknownError, x);
 			}
 		}
 
@@ -52,11 +52,11 @@ namespace Sysavik.NetViewer.Plugins.PowerShell
 				{
 					// ErrorActionPreference Stop turns non-terminating script errors into
 					// exceptions, so they reach OnError.
-					var isf = InitialSessionState.CreateDefault();
-					isf.Variables.Add(
+					var sessionState = InitialSessionState.CreateDefault();
+					sessionState.Variables.Add(
 						// fail immediately on errors
 						new SessionStateVariableEntry("ErrorActionPreference", "Stop", null));
-					using (var runspace = RunspaceFactory.CreateRunspace(isf))
+					using (var runspace = RunspaceFactory.CreateRunspace(sessionState))
 					{
 						ExecuteScript(runspace, script);
 					}
@@ -89,7 +89,7 @@ namespace Sysavik.NetViewer.Plugins.PowerShell
 			}
 			catch (Exception x)
 			{
-				OnError(0, x);
+				OnError(UnknownError, x);
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace Sysavik.NetViewer.Plugins.PowerShell
 			{
 				pipeline.Runspace = runspace;
 				pipeline.AddScript(script);
-				var stringValue = (string)null;
+				string stringValue = null;
 				var numValue = 0L;
 				var success = false;
 				var results = pipeline.Invoke();
@@ -184,7 +184,7 @@ namespace Sysavik.NetViewer.Plugins.PowerShell
 				else if (stringValue != null)
 					OnSucceeded(stringValue, sb.ToString());
 				else
-					OnError(31, sb.ToString());
+					OnError(ValueNotFoundError, sb.ToString());
 			}
 		}
 	}

@@ -60,7 +60,7 @@ public abstract class AbstractWmiScanner : Scanner
         }
         catch(Exception ex)
         {
-            OnError(0, ex);
+            OnError(UnknownError, ex);
         }
     } //BeginScan()
 
@@ -180,10 +180,10 @@ public abstract class AbstractWmiScanner : Scanner
         foreach(PropertyData prop in props)
         {
             object value = prop.Value;
-            long qq;
-            if(DecodeValue(prop, out qq))
+            long number;
+            if(DecodeValue(prop, out number))
             {
-                if(IsInactiveByValue && ScannerUtils.Between(qq,
+                if(IsInactiveByValue && ScannerUtils.Between(number,
                     InactiveMinValue, InactiveMaxValue))
                 {
                     OnError(ErroneousValue, details);
@@ -198,22 +198,22 @@ public abstract class AbstractWmiScanner : Scanner
                         switch(Operation)
                         {
                         case WmiOperation.Minimum:
-                            longValue = Math.Min(longValue, qq);
+                            longValue = Math.Min(longValue, number);
                             break;
 
                         case WmiOperation.Maximum:
-                            longValue = Math.Max(longValue, qq);
+                            longValue = Math.Max(longValue, number);
                             break;
 
                         // Summary and Average both add up here; Average divides afterwards.
                         default:
-                            longValue += qq;
+                            longValue += number;
                             break;
                         }
                     }
                     else
                     {
-                        longValue = qq;
+                        longValue = number;
                     }
                     count++;
                 }

@@ -22,23 +22,23 @@ namespace Sysavik.NetViewer.Plugins.WMI {
 
         protected override string Query {
             get {
-                HashSet<char> map = new HashSet<char>();
+                HashSet<char> letters = new HashSet<char>();
                 // Only letters a–z count. Spaces, colons and other characters are dropped, and
                 // repeats collapse, so "C: d: c:" gives c and d.
-                string sel = options.Drives.ToLowerInvariant();
-                for (int i = 0; i < sel.Length; ++i) {
-                    char c = sel[i];
+                string selection = options.Drives.ToLowerInvariant();
+                for (int i = 0; i < selection.Length; ++i) {
+                    char c = selection[i];
                     if (c >= 'a' && c <= 'z') {
-                        map.Add(c);
+                        letters.Add(c);
                     }
                 }
                 // When no letters remain, there is no filter: the query reads every fixed disk
                 // (DriveType=3) that has a drive letter.
-                if (map.Count == 0) {
+                if (letters.Count == 0) {
                     return "SELECT DriveLetter, FreeSpace FROM " +
                         "Win32_Volume WHERE DriveType=3 and DriveLetter IS NOT NULL";
                 } else {
-                    List<char> drives = new List<char>(map);
+                    List<char> drives = new List<char>(letters);
                     // Sorting keeps the query text the same for any input order. "d c" and "c d"
                     // both give "...WHERE DriveLetter='c:' or DriveLetter='d:'".
                     drives.Sort();
@@ -69,18 +69,17 @@ namespace Sysavik.NetViewer.Plugins.WMI {
         protected override string GetDetails(List<PropertyData> props) {
             StringBuilder sb = new StringBuilder();
             foreach (PropertyData prop in props) {
-                PropertyData data = prop;
-                if (data.Name == "DriveLetter") {
+                if (prop.Name == "DriveLetter") {
                     if (sb.Length > 0) {
                         // Each DriveLetter starts a new line, giving one line per volume, e.g. "C:
                         // 5120 Mb".
                         sb.Append('\n');
                     }
-                    sb.Append(data.Value.ToString());
+                    sb.Append(prop.Value.ToString());
                     sb.Append(' ');
                 } else {
                     long v;
-                    if (DecodeValue(data, out v)) {
+                    if (DecodeValue(prop, out v)) {
                         sb.Append(v);
                         sb.Append(" Mb");
                     }

@@ -19,12 +19,12 @@ namespace Sysavik.NetViewer.Plugins.SSH
 
         public void Init(ScannerOptions options)
         {
-            SshOptions node = (SshOptions)options;
+            SshOptions sshOptions = (SshOptions)options;
             // 2. Display an option in dialog box.
-            edPort.Value = node.Port;
+            edPort.Value = sshOptions.Port;
             // The login mode is not stored; it is derived from whether a key file is set. Index 1
             // is "Public key" in the designer list.
-            if (String.IsNullOrEmpty(node.PrivateKeyFile))
+            if (String.IsNullOrEmpty(sshOptions.PrivateKeyFile))
             {
                 edAuthentication.SelectedIndex = 0;
             }
@@ -32,11 +32,11 @@ namespace Sysavik.NetViewer.Plugins.SSH
             {
                 edAuthentication.SelectedIndex = 1;
             }
-            edPrivateKeyFile.Text = node.PrivateKeyFile;
-            edKeyPassPhrase.Text = node.KeyPassPhrase;
-            edCommands.Text = node.Command;
+            edPrivateKeyFile.Text = sshOptions.PrivateKeyFile;
+            edKeyPassPhrase.Text = sshOptions.KeyPassPhrase;
+            edCommands.Text = sshOptions.Command;
             // Index 1 is "Value from console text", index 0 is "Execution duration".
-            if (node.ExtractValue)
+            if (sshOptions.ExtractValue)
             {
                 edMeasure.SelectedIndex = 1;
             }
@@ -44,8 +44,8 @@ namespace Sysavik.NetViewer.Plugins.SSH
             {
                 edMeasure.SelectedIndex = 0;
             }
-            edValuePrefix.Text = node.ValuePrefix;
-            edEncoding.Text = node.Encoding;
+            edValuePrefix.Text = sshOptions.ValuePrefix;
+            edEncoding.Text = sshOptions.Encoding;
 
             // Handlers are attached only after the fields are filled, so setting SelectedIndex
             // above does not reset the unit and multiplier of the neighbouring value editor.
@@ -124,18 +124,18 @@ namespace Sysavik.NetViewer.Plugins.SSH
 
         public void Apply(ScannerOptions options)
         {
-            SshOptions node = (SshOptions)options;
+            SshOptions sshOptions = (SshOptions)options;
             // 3. Read options from a dialog box.
-            node.Port = (int)edPort.Value;
+            sshOptions.Port = (int)edPort.Value;
             // The key file and passphrase are saved only in key mode, so password mode logs in with
             // the password and reopens the panel in password mode.
             bool isPrivateKeyAuthentication = (edAuthentication.SelectedIndex == 1);
-            node.PrivateKeyFile = isPrivateKeyAuthentication ? edPrivateKeyFile.Text : "";
-            node.KeyPassPhrase = isPrivateKeyAuthentication ? edKeyPassPhrase.Text : "";
-            node.Command = edCommands.Text.Trim();
-            node.ExtractValue = (edMeasure.SelectedIndex == 1);
-            node.ValuePrefix = edValuePrefix.Text.Trim();
-            node.Encoding = edEncoding.Text.Trim();
+            sshOptions.PrivateKeyFile = isPrivateKeyAuthentication ? edPrivateKeyFile.Text : "";
+            sshOptions.KeyPassPhrase = isPrivateKeyAuthentication ? edKeyPassPhrase.Text : "";
+            sshOptions.Command = edCommands.Text.Trim();
+            sshOptions.ExtractValue = (edMeasure.SelectedIndex == 1);
+            sshOptions.ValuePrefix = edValuePrefix.Text.Trim();
+            sshOptions.Encoding = edEncoding.Text.Trim();
         }
         
         private void btFile_Click(object sender, EventArgs e)
@@ -154,7 +154,7 @@ namespace Sysavik.NetViewer.Plugins.SSH
 					dlg.FileName= dir;
 				}
 
-				if (dlg.ShowDialog((IWin32Window)FindForm()) == DialogResult.OK)
+				if (dlg.ShowDialog(FindForm()) == DialogResult.OK)
 					edPrivateKeyFile.Text = dlg.FileName;
 			}
 		}

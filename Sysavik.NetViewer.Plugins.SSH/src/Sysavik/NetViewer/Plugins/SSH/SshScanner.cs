@@ -21,8 +21,8 @@ namespace Sysavik.NetViewer.Plugins.SSH
 
         private const int TextPrefixNotFoundError = 50002;
         private const int UnableToExecuteError = 50004;
-        private const int ValueInactive = 30;
-        private const int NumberNotFoundError = 31;
+        private const int ValueInactive = ValueOutOfRangeError;
+        private const int NumberNotFoundError = ValueNotFoundError;
 
         private readonly Account account;
         private readonly SshOptions options;
@@ -60,7 +60,7 @@ namespace Sysavik.NetViewer.Plugins.SSH
             }
             catch (Exception e)
             {
-                OnError(0, e);
+                OnError(UnknownError, e);
             }
         }
 
