@@ -56,8 +56,8 @@ internal sealed class VarBindList : SnmpValue, IEnumerable<VarBind>
     public void AddOidText(string oid)
     {
         ObjectId id = new ObjectId(oid);
-        VarBind var = new VarBind(id);
-        AddVarBind(var);
+        VarBind binding = new VarBind(id);
+        AddVarBind(binding);
     }
 
     public void AddObjectIdentifier(ObjectId id)
@@ -66,14 +66,14 @@ internal sealed class VarBindList : SnmpValue, IEnumerable<VarBind>
         // straight to VarBind.
         if (id == null)
             throw new ArgumentNullException(ResourceStrings.DecodeString(-1927009185), ResourceStrings.DecodeString(-1927009199));
-        VarBind var = new VarBind(id);
-        AddVarBind(var);
+        VarBind binding = new VarBind(id);
+        AddVarBind(binding);
     }
 
     public void AddBinding(ObjectId id, SnmpValue value)
     {
-        VarBind var = new VarBind(id, value);
-        AddVarBind(var);
+        VarBind binding = new VarBind(id, value);
+        AddVarBind(binding);
     }
 
     public void AddRange(IEnumerable<VarBind> range)
@@ -138,14 +138,14 @@ internal sealed class VarBindList : SnmpValue, IEnumerable<VarBind>
         int orig = pos;
         while (length > 0)
         {
-            VarBind var = VarBind.Decode(data, ref pos);
+            VarBind binding = VarBind.Decode(data, ref pos);
             // Length shrinks by the bytes each binding consumed, so a length of 20 holding
             // bindings of 12 and 8 bytes yields two entries. A binding that runs past the declared
             // length drives it negative and ends the loop without error; a length of 0 gives an
             // empty list.
             length -= (pos - orig);
             orig = pos;
-            vars.AddVarBind(var);
+            vars.AddVarBind(binding);
         }
         return vars;
     }
