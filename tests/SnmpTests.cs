@@ -197,6 +197,7 @@ rouser aes256 priv
         }
     }
 
+    [Collection("WinForms")]
     public class SnmpEditorTests
     {
         /// <summary>

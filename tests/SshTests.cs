@@ -146,6 +146,7 @@ namespace Sysavik.NetViewer.Tests
         }
     }
 
+    [Collection("WinForms")]
     public class SshEditorTests
     {
         [Fact]
