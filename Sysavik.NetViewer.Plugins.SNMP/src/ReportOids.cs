@@ -5,10 +5,10 @@
 /// </summary>
 internal static class ReportOids
 {
-    public const byte TimeTicksTag = 0x43; // TimeTicks
-    public const byte Counter64Tag = 0x46; // Counter64
-    public const byte IpAddressTag = 0x40; // IpAddress
-    public const byte SequenceTag = 0x30; // SEQUENCE
+    public const byte TimeTicksTag = 0x43;
+    public const byte Counter64Tag = 0x46;
+    public const byte IpAddressTag = 0x40;
+    public const byte SequenceTag = 0x30;
 
     public static readonly ObjectId usmStatsUnsupportedSecLevels = new ObjectId("1.3.6.1.6.3.15.1.1.1.0");
     public static readonly ObjectId usmStatsNotInTimeWindows = new ObjectId("1.3.6.1.6.3.15.1.1.2.0");
