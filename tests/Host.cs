@@ -1,6 +1,11 @@
 using System.IO;
 using System.Linq;
 using Sysavik.NetViewer.Example;
+using Xunit;
+
+// Under Mono, test classes running on several threads at once made GDI+ fail (FontFamilyNotFound)
+// and now and then crashed or hung the test host, so the classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Sysavik.NetViewer.Tests
 {

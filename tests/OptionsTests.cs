@@ -8,9 +8,6 @@ using Xunit;
 
 namespace Sysavik.NetViewer.Tests
 {
-    // Mono's WinForms and GDI+ are not safe on two threads at once: the editor tests share one
-    // collection, so xunit runs them one after another.
-    [Collection("WinForms")]
     public class OptionsTests
     {
         /// <summary>

@@ -197,7 +197,6 @@ rouser aes256 priv
         }
     }
 
-    [Collection("WinForms")]
     public class SnmpEditorTests
     {
         /// <summary>

@@ -146,7 +146,6 @@ namespace Sysavik.NetViewer.Tests
         }
     }
 
-    [Collection("WinForms")]
     public class SshEditorTests
     {
         [Fact]
